@@ -1,0 +1,103 @@
+using DevExpress.Utils;
+using DevExpress.XtraDiagram;
+using System.Collections.Generic;
+
+namespace TelroVia.Source.View
+{
+    // <summary>
+    // フィーダー描画クラス
+    // </summary>
+    public class ClsFeederDiagram : ClsModuleDiagram
+    {
+        // <summary>
+        // コンストラクタ
+        // </summary>
+        // <remarks>
+        // ClsModuleBaseと異なりHashtableでの設定を行わない。
+        // 必要な場合はプロパティから呼ぶ。
+        // </remarks>
+        public ClsFeederDiagram()
+        {
+            // 初期化処理呼び出し
+            Initialize();
+            // This must come after Initialize, because the base Initialize sets ModuleType to
+            // E_NONE.
+            ModuleType = E_MODULE_TYPES.E_FEEDER;
+        }
+
+        // <summary>
+        // コンストラクタ
+        // </summary>
+        // <param name="moduleKey">モジュールキー</param>
+        // <param name="devices">デバイスリスト</param>
+        // <remarks>
+        // ClsModuleBaseと異なりHashtableでの設定を行わない。
+        // 必要な場合はプロパティから呼ぶ。
+        // </remarks>
+        public ClsFeederDiagram(string moduleKey, List<ClsDeviceDiagram> devices) : base(moduleKey, E_MODULE_TYPES.E_FEEDER)
+        {
+            // デバイスの追加
+            foreach (ClsDeviceDiagram device in devices)
+            {
+                // Devices stack top to bottom in list order, and each one grows Height. Terminal
+                // positions are computed afterwards from the stacked size.
+                AddDevice(device);
+            }
+            // コンストラクタ初期化処理呼び出し
+            Initialize();
+        }
+
+        // <summary>
+        // 接続可能な端子リストを取得
+        // </summary>
+        // <param name="moduleType">モジュールタイプ</param>
+        // <param name="tarTerminal">接続元端子</param>
+        // <returns>接続可能な端子リスト</returns>
+        public override List<ClsConnectionTerminal> GetConnectableTerminals(E_MODULE_TYPES moduleType,
+                                                                            ClsConnectionTerminal tarTerminal)
+        {
+            // 戻り値
+            List<ClsConnectionTerminal> connectableTerminals = new List<ClsConnectionTerminal>();
+
+            // 指定したモジュールタイプからIN OUT端子を絞り込む
+            List<ClsConnectionTerminal> targetTerminals = new List<ClsConnectionTerminal>();
+            // Only conductor sources can connect to a feeder. For any other type, targetTerminals
+            // stays empty and the result is an empty list.
+            if (moduleType == E_MODULE_TYPES.E_CONDUCTOR)
+            {
+                // A feeder offers both its top IN and its bottom OUT terminal to a conductor.
+                targetTerminals = ConnectionTerminals.FindAll(value => (value.Type == ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN) ||
+                                                                       (value.Type == ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT));
+            }
+
+            // 接続可能端子から戻り値を設定
+            foreach (ClsConnectionTerminal terminal in targetTerminals)
+            {
+                if (terminal.IsConnectableTerminal(tarTerminal))
+                {
+                    connectableTerminals.Add(terminal);
+                }
+            }
+
+            return connectableTerminals;
+        }
+
+        // <summary>
+        // 初期化
+        // </summary>
+        private void Initialize()
+        {
+            // ラベルを作る
+            Items.Add(CreateTitleLabel(-41f, 35f, 80f, 16f, 90f));
+
+            // アイコンボックスを作る
+            Items.Add(CreateStateIconBox(-8f, -20f));
+
+            // 端子を生成
+            ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN, Width / 2f, 0f));
+            // OUT is placed at the bottom centre using the final Height. For example, Width 40 and
+            // Height 90 give IN at (20, 0) and OUT at (20, 90).
+            ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT, Width / 2f, Height));
+        }
+    }
+}

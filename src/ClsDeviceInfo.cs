@@ -4,7 +4,6 @@ namespace TelroVia
 	using System.Collections.Generic;
 	using System.Linq;
 
-	using TelroVia.DB;
 
 	/// <summary>
 	/// 機器情報のベースクラス

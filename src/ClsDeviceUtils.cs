@@ -55,6 +55,14 @@ namespace TelroVia
                 // The out flag is true only when this call created the named mutex. An existing
                 // mutex of the same name means another copy already holds it.
                 bMutex = new Mutex(true, uniqName, out result);
+                // Mono's named mutexes are not seen by other processes; there a POSIX lock on a
+                // file in the temporary folder stands in for them.
+                if (result && Type.GetType("Mono.Runtime") != null)
+                {
+                    int fd = Mono.Unix.Native.Syscall.open(Path.Combine(Path.GetTempPath(), uniqName + ".lock"),
+                        Mono.Unix.Native.OpenFlags.O_RDWR | Mono.Unix.Native.OpenFlags.O_CREAT, Mono.Unix.Native.FilePermissions.DEFFILEMODE);
+                    result = 0 == Mono.Unix.Native.Syscall.lockf(fd, Mono.Unix.Native.LockfCommand.F_TLOCK, 0);
+                }
             }
             catch (Exception ex)
             {

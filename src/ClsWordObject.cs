@@ -80,7 +80,7 @@ namespace TelroVia
                 //必要最小限のライブラリ登録は行われているが、依然動作速度は遅い事が確認できている。
                 //.net3.5から4.0でアーキテクチャが変更されたため遅延が発生しているとのこと。
                 //マイクロソフト公式としては、遅延を許容できる状態で継続するとのこと
-                Type wordType = Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046"));
+                Type wordType = string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["WordApplicationType"]) ? Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")) : Type.GetType(System.Configuration.ConfigurationManager.AppSettings["WordApplicationType"], true);
                 mWordApplication = (Word.Application)Activator.CreateInstance(wordType);
                 // Word stays hidden while the report is filled; only PrintPreview makes it
                 // visible.

@@ -159,7 +159,8 @@ namespace TelroVia
             mCultureList.Clear();
 
             // プログラムが認識できる言語環境を取得
-            cultures.AddRange(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.InstalledWin32Cultures));
+            // Mono reports no InstalledWin32Cultures, so every culture is listed (a superset on Windows).
+            cultures.AddRange(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures));
 
             // Names are shortened, so several cultures can share one name, e.g. every "English
             // (...)" culture becomes "English".

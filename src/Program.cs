@@ -164,7 +164,7 @@ namespace TelroVia
             mDataController.LoadSystemInfo().Wait();
 
             //文字列定義ファイルの読込
-            if (ClsResult.E_RESULT_CODE.E_RESULT_OK != mDataController.LoadDisplayString().Result)
+            if (ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS != mDataController.LoadDisplayString().Result)
             {
                 //メッセージ出力
                 ClsMessageBox.ShowCritical("String-definition file can not be found." + "\n" +
@@ -177,7 +177,7 @@ namespace TelroVia
 
             //部品パラメータファイルの読込
             ClsResult.E_RESULT_CODE loadPartsParameter = mDataController.LoadPartsParameter().Result;
-            if (ClsResult.E_RESULT_CODE.E_RESULT_OK != loadPartsParameter)
+            if (ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS != loadPartsParameter)
             {
                 // Only the invalid-format code gets its own message; every other non-OK code is
                 // reported as a missing file.

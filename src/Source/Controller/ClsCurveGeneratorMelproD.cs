@@ -165,7 +165,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
         {
             List<ClsPoint> curvePointList = new List<ClsPoint>();
 
-            if (type != ClsCurveParams.CurveTypes.OverCurrentCurve)
+            if (type != ClsCurveParams.CurveTypes.MID)
             {
                 return curvePointList;
             }

@@ -89,7 +89,7 @@ namespace TelroVia.Source.Controller
 
 			// Only the characteristic curve is produced. Every other type returns an empty list
 			// without setting an error.
-			if (type != ClsCurveParams.CurveTypes.TypeCharacteristic)
+			if (type != ClsCurveParams.CurveTypes.MID)
 			{
 				return pointList;
 			}

@@ -1,5 +1,4 @@
 using System;
-using TelroVia.Source.Report;
 
 namespace TelroVia.Source.Controller
 {

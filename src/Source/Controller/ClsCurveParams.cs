@@ -12,6 +12,8 @@ namespace TelroVia.Source.Controller
             MID,
             MIN,
             MAX,
+            /// <summary>区別なし（下限・上限の両方に該当）</summary>
+            NONE,
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using DevExpress.XtraCharts;
-using TelroVia.Source.Models.ApplicationModel;
 using TelroVia.Source.Models.DataModel;
 using System;
 using System.Collections.Generic;

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using TelroVia.Source.Models.DataModel;
-using TelroVia.Source.Controls;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.View;
 using static TelroVia.Source.Models.DataModel.ClsLocationCautionInfo;
 
 namespace TelroVia.Source.Controller

@@ -1,16 +1,7 @@
 using TelroVia.Properties;
 using TelroVia.Source.Common;
-using TelroVia.Source.Excel.ExcelReports;
-using TelroVia.Source.Excel.Libs;
 using TelroVia.Source.Models.DataModel;
-using TelroVia.Source.Models.DataModel.Base;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.View.Diagram;
-using TelroVia.Source.View.DiagramComponent;
-using TelroVia.Source.View.Forms;
-using TelroVia.Source.View.Helpers;
-using TelroVia.Source.View.Managers;
-using TelroVia.Source.View.Messages;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.UI;
 using DevExpress.XtraDiagram;
@@ -37,7 +28,7 @@ namespace TelroVia.Source.Controller
 			string text = retDefVal;
 
 			TelroVia.Source.Models.DataModel.ClsPartsParameterModel clsPartsParameterModel;
-			if (this.mDataController.GetPartsParameter(breakerInfo.Type, breakerInfo.SubType, out clsPartsParameterModel).Result != E_RETURN_RESULTS.E_SUCCESS)
+			if (this.mDataController.GetPartsParameter(breakerInfo.Type, breakerInfo.SubType, out clsPartsParameterModel).Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 			{
 				return text;
 			}
@@ -145,7 +136,7 @@ namespace TelroVia.Source.Controller
 			string text = retDefVal;
 
 			TelroVia.Source.Models.DataModel.ClsPartsParameterModel clsPartsParameterModel;
-			if (this.mDataController.GetPartsParameter(couplingInfo.Type, couplingInfo.SubType, out clsPartsParameterModel).Result != E_RETURN_RESULTS.E_SUCCESS)
+			if (this.mDataController.GetPartsParameter(couplingInfo.Type, couplingInfo.SubType, out clsPartsParameterModel).Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 			{
 				return text;
 			}
@@ -443,7 +434,7 @@ namespace TelroVia.Source.Controller
 				if (clsDeviceInfo is ClsMVComponent)
 				{
 					clsResult2 = this.CreateMVComponentChart(clsDeviceInfo);
-					if (clsResult2.Result != E_RETURN_RESULTS.E_SUCCESS)
+					if (clsResult2.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 					{
 						clsResult = clsResult2;
 					}
@@ -474,10 +465,10 @@ namespace TelroVia.Source.Controller
 							// A failure here still falls through, so the breaker gets a record
 							// with no chart parameters rather than being dropped from the chart.
 							clsResult2 = this.GetBreakerKind(breakerInfo, modeSelectionType, out str);
-							if (clsResult2.Result == E_RETURN_RESULTS.E_SUCCESS)
+							if (clsResult2.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 							{
 								clsResult2 = this.GetCurveParameterDefine(breakerInfo, str, out parameterInfo);
-								if (clsResult2.Result == E_RETURN_RESULTS.E_SUCCESS)
+								if (clsResult2.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 								{
 									this.InitialChartParameter(breakerInfo, str, parameterInfo);
 									TelroVia.Source.Models.ViewModel.ClsChartParameterInfo chartParameterInfo = new TelroVia.Source.Models.ViewModel.ClsChartParameterInfo();
@@ -498,7 +489,7 @@ namespace TelroVia.Source.Controller
 							// Called even when the kind or the parameter lookup failed; in that
 							// case str may still be empty and parameterInfo may be null.
 							clsResult2 = this.CreateCurveGenerator(breakerInfo, str, parameterInfo, out clsCurveGenerator);
-							if (clsResult2.Result == E_RETURN_RESULTS.E_SUCCESS)
+							if (clsResult2.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 							{
 								// Each line is cleared before it is filled, so a record never
 								// mixes data from two generator runs. An empty series leaves that
@@ -519,7 +510,7 @@ namespace TelroVia.Source.Controller
 									clsChartViewRecord.Charts.UpperLine.AddRange(clsCurveGenerator.GetUpperData());
 								}
 							}
-							else if (clsResult.Result == E_RETURN_RESULTS.E_SUCCESS)
+							else if (clsResult.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
 							{
 								clsResult = clsResult2;
 							}

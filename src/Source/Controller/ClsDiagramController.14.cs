@@ -1,15 +1,9 @@
 using DevExpress.Charts.Model;
-using TelroVia.Controls;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.Models.Curve;
-using TelroVia.Dialog;
 using DevExpress.XtraEditors;
-using TelroVia.Source.Common.BaseController;
-using TelroVia.Source.Utility;
-using MELVOTO.TELROVIA.CurveLogic;
 
 namespace TelroVia.Source.Controller
 {
@@ -480,7 +474,7 @@ namespace TelroVia.Source.Controller
                 }
                 // Any failure from GetCurveFileData is replaced by the curve-file read error, so
                 // the caller never sees the data controller's own code.
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCEEDED)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     result.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_READ_OF_CURVE_FILE;
                     return result;
@@ -728,7 +722,7 @@ namespace TelroVia.Source.Controller
             // On failure the generator stays null and the parameter result is passed back
             // unchanged.
             ret = CreateCurvesParams(breakerInfo, breakerKind, paramInfo, out curveParams);
-            if (ret.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCEEDED)
+            if (ret.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 return ret;
             }

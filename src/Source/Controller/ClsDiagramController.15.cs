@@ -1,7 +1,6 @@
 using DevExpress.XtraDiagram;
 using TelroVia.Source.Common;
 using TelroVia.Source.Controller.DiagramController.CustomSelectionRule;
-using TelroVia.Source.Controller.DiagramController.DeviceSelectionRule;
 using TelroVia.Source.Models.DataModel;
 using TelroVia.Source.Models.ViewModel;
 using System;

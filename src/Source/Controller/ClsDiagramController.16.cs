@@ -6,13 +6,10 @@ using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
 using TelroVia.Source.Controller;
-using TelroVia.Source.FilterModels;
 using TelroVia.Source.Models;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.Models.DataModel;
 using TelroVia.Source.View;
-using TelroVia.Source.View.MultiDiagram;
-using TelroVia.Source.View.PostViewer;
 
 namespace TelroVia.Source.Controller
 {
@@ -171,11 +168,10 @@ namespace TelroVia.Source.Controller
             bool bIsTarget = false;
 
             E_CONTROL_TYPE cType = mDataController.GetParameterControlType(type, subType, mainId, subId);
-            // Only the edit, combo, check and blank-allowed number controls count. Every other
+            // Only the text, combo and blank-allowed number controls count. Every other
             // control type is excluded from the check.
-            if (cType == E_CONTROL_TYPE.E_TYPE_EDIT ||
+            if (cType == E_CONTROL_TYPE.E_TYPE_TEXT ||
                 cType == E_CONTROL_TYPE.E_TYPE_COMBO ||
-                cType == E_CONTROL_TYPE.E_TYPE_CHECK ||
                 cType == E_CONTROL_TYPE.E_TYPE_ALLOW_BALNK_NUMBER_TEXT) //[ID3350]
             {
                 bIsTarget = true;

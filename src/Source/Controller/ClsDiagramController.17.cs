@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TelroVia.Source.Design;
 using TelroVia.Source.Models;
 using TelroVia.Source.Models.DataModel;
 using TelroVia.Source.Models.ViewModel;
@@ -967,7 +966,7 @@ namespace TelroVia.Source.Controller
 
             // The view is marked uncalculated only when model selection is automatic. The refresh
             // of all displayed values below happens in every case.
-            if (this.mNewProjectInfo.DiagramSetting.ModelSelectionType == E_MODEL_SELECTION_TYPES.E_AUTO_SELECTION)
+            if (this.mNewProjectInfo.DiagramSetting.ModelSelectionType != E_MODEL_SELCTION_CALC_TYPES.E_NONE)
             {
                 this.UpdateViewWithUncalculated();
             }
@@ -992,7 +991,7 @@ namespace TelroVia.Source.Controller
 
             // As with setting a cascade, the uncalculated mark depends on automatic model
             // selection. Clearing does not refresh the displayed values here.
-            if (this.mNewProjectInfo.DiagramSetting.ModelSelectionType == E_MODEL_SELECTION_TYPES.E_AUTO_SELECTION)
+            if (this.mNewProjectInfo.DiagramSetting.ModelSelectionType != E_MODEL_SELCTION_CALC_TYPES.E_NONE)
             {
                 this.UpdateViewWithUncalculated();
             }

@@ -1,7 +1,5 @@
 namespace TelroVia.Source.Controller
 {
-    using Helpers;
-    using Models.ControlModel;
     using Models.DataModel;
     using Models.ViewModel;
     using System.Collections.Generic;

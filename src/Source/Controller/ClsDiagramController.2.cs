@@ -4,14 +4,12 @@ using System.Linq;
 using System.Windows;
 using DevExpress.XtraBars.Docking;
 using TelroVia.Source.Common;
-using TelroVia.Source.Diagram;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.View;
-using TelroVia.Source.View.WSControls;
 using TelroVia.Source.Models;
 using TelroVia.Source.Controller;
-using static TelroVia.Source.Controller.ClsResult;
-using static TelroVia.Source.Models.ClsMVComponent;
+using static TelroVia.ClsResult;
+using static TelroVia.ClsMVComponent;
 
 namespace TelroVia.Source.Controller
 {
@@ -20,12 +18,6 @@ namespace TelroVia.Source.Controller
     /// </summary>
     public partial class ClsDiagramController
     {
-        private ClsPartsParameterViewModel mPartsParameterViewModel;
-        private ClsChartViewModel mChartViewModel;
-        private ClsAlertViewModel mAlertViewModel;
-
-        private ClsProject mNewProjectInfo;
-        private ClsModuleMapEx mModelMapEx;
 
         /// <summary>
         /// アラート情報を更新する
@@ -265,7 +257,7 @@ namespace TelroVia.Source.Controller
                     if (chartRecord != null)
                     {
                         var updateResult = UpdateMVComponentChart(deviceInfo, chartRecord.ChartParameterInfo, viewRecord.Charts);
-                        if (updateResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                        if (updateResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                         {
                             result = updateResult;
                         }
@@ -287,13 +279,13 @@ namespace TelroVia.Source.Controller
                         E_MODEL_SELCTION_CALC_TYPES selectionType = mNewProjectInfo.DiagramSetting.ModelSelectionType;
 
                         var breakerResult = GetBreakerKind(breakerInfo, selectionType, out breakerKind);
-                        if (breakerResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                        if (breakerResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                         {
                             result = breakerResult;
                             continue;
                         }
                         var curveResult = GetCurveParameterDefine(breakerInfo, breakerKind, out curveParameterInfo);
-                        if (curveResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                        if (curveResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                         {
                             result = curveResult;
                             continue;
@@ -302,7 +294,7 @@ namespace TelroVia.Source.Controller
                         ClsCurveGenerator generator = null;
                         var curveGeneratorResult = CreateCurveGenerator(breakerInfo, breakerKind, curveParameterInfo, out generator);
 
-                        if (curveGeneratorResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                        if (curveGeneratorResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                         {
                             result = curveGeneratorResult;
                             continue;
@@ -409,14 +401,14 @@ namespace TelroVia.Source.Controller
                 E_MODEL_SELCTION_CALC_TYPES selectionType = mNewProjectInfo.DiagramSetting.ModelSelectionType;
 
                 result = GetBreakerKind(deviceInfo, selectionType, out breakerKind);
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     return result;
                 }
 
                 ClsCurveParameterInfo curveParameterInfo = null;
                 result = GetCurveParameterDefine(deviceInfo, breakerKind, out curveParameterInfo);
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     return result;
                 }
@@ -441,7 +433,7 @@ namespace TelroVia.Source.Controller
                 ClsCurveGenerator generator = null;
                 result = CreateCurveGenerator(deviceInfo, breakerKind, curveParameterInfo, out generator);
 
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_NO_ERROR)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     return result;
                 }

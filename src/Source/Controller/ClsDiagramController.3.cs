@@ -1,18 +1,11 @@
-using TelroVia.Source.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using TelroVia.Source.Constants;
 using TelroVia.Source.Controller.DataController;
 using TelroVia.Source.Models.DataModel;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.Properties;
-using TelroVia.Source.Views;
-using TelroVia.Source.TableModel;
 using TelroVia.Source.Controller.DiagramController;
-using TelroVia.Source.Models.DataModel.Device;
-using TelroVia.Source.Models.DataModel.Diagram;
 
 namespace TelroVia.Source.Controller
 {

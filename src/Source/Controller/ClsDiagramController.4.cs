@@ -10,16 +10,13 @@ using DevExpress.XtraDiagram.Parser;
 using DevExpress.XtraDiagram.Shapes;
 using DevExpress.XtraPrinting;
 using TelroVia.Source.Controller.DiagramController;
-using TelroVia.Source.Controller.DiagramController.CustomEditStrategies;
 using TelroVia.Source.Controller.DiagramController.CustomSelectionRule;
-using TelroVia.Source.Controller.DiagramController.CustomShape;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.Controller.DataController;
 using System.IO.Compression;
-using WindowsFormApp.Models.Common;
 using TelroVia.Properties;
 using DevExpress.XtraEditors;
-using TelroVia.Source.Controller.DiagramController.Strategies;
+using static TelroVia.Source.Models.DataModel.ClsLocationCautionInfo;
 namespace TelroVia.Source.Controller
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using TelroVia.Source.Forms;
 using TelroVia.Source.Models.ViewModel;
 
 namespace TelroVia.Source.Controller

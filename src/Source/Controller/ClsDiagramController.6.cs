@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using TelroVia.Source.Controller.DiagramController;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.View;
-using TelroVia.Source.VIew.User;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,9 +4,7 @@ using System.Linq;
 using TelroVia.Source.Common;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.Models.DataModel;
-using TelroVia.Source.Models.BusinessModel;
 using TelroVia.Source.View;
-using TelroVia.Source.Models.UndoList;
 
 namespace TelroVia.Source.Controller
 {
@@ -528,7 +526,7 @@ namespace TelroVia.Source.Controller
 
             // The progress display is advanced here only on the failure path. A successful run
             // leaves any progress update to the caller or the condition handlers.
-            if (ret.Result != E_DIALOG_RESULT.OK)
+            if (ret.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 終了
                 mPartsParameterViewModel.UpdateProgress();

@@ -2,13 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using TelroVia.Source.Dao.JsonStream;
 using TelroVia.Source.Models.DataModel;
-using TelroVia.Source.Models.DbModel;
-using TelroVia.Source.Models.MasterModel;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.Views.Diagram.Controls;
-using TelroVia.Source.Views.Diagram.Models;
 
 namespace TelroVia.Source.Controller
 {
@@ -103,7 +98,7 @@ namespace TelroVia.Source.Controller
             ClsPartsParameterOption partsOption = partsParameterInfo.Options.Find(s => s.Subid == targetSubId);
             partsParameterInfo.SubId  = partsOption.Subid;
             // デバイスプロパティとサブIDの紐付け取得し、値の初期化を補正する
-            if (partsParameterInfo.Type != ClsPartsParameterOption.E_PARTS_SETITEM_TYPE.E_STATICDATA)
+            if (partsParameterInfo.Type != E_CONTROL_TYPE.E_TYPE_LABEL)
             {
                 // For non-static items of an LV cable, the cable's own current value is kept for
                 // the listed IDs. Every other item is reset to the option default.

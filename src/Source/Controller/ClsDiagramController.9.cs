@@ -1,10 +1,6 @@
 using DevExpress.XtraDiagram;
 
-using TelroVia.Forms.Device.Cable;
-using TelroVia.Source.CustomStyle;
 using TelroVia.Source.Models.DataModel;
-using TelroVia.Source.Models.GraphModel;
-using TelroVia.View.Device;
 
 using System;
 using System.Collections.Generic;
@@ -541,7 +537,7 @@ namespace TelroVia.Source.Controller
                 result = mDataController.GetPartsParameter(targetDevice.Type, targetDevice.SubType, out wrkModel);
                 // A failed lookup returns that failure result to the caller instead of the default
                 // success.
-                if (result.Result != ENUM_RESULT.SUCCESS)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     return result;
                 }
@@ -626,14 +622,14 @@ namespace TelroVia.Source.Controller
                         {
                             // 情報見出しファイルのフラグが立っていた段のみ
                             if (mDataController.GetParameterControlType(deviceInfo.Type, deviceInfo.SubType, target.ID, target.SubID)
-                                == E_PARAMETER_CONTROL.E_COMBOBOX_CHANGEABLE)
+                                == E_CONTROL_TYPE.E_TYPE_COMBO)
                             {
                                 TelroVia.Source.Models.DataModel.ClsPartsParameterModel wrkstockModel = null;
                                 // 変更対象のDeviceKeyから機器を取得し、パラメータ定義パターン取得
                                 var paramResult = mDataController.GetPartsParameter(deviceInfo.Type, deviceInfo.SubType, out wrkstockModel);
                                 // If the definition cannot be loaded, the raw value is still added
                                 // so that the placeholder positions stay aligned.
-                                if (paramResult.Result != ENUM_RESULT.SUCCESS)
+                                if (paramResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                                 {
                                     viewData.Add(target.Value);
                                     continue;

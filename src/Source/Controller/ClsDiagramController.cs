@@ -190,7 +190,7 @@ namespace TelroVia.Source.Controller {
 			mNewProjectInfo.DiagramSetting.PaperKind = kind;
 			// Width and height are stored only for a user-defined paper size. For the standard
 			// kinds they are ignored.
-			if (kind == E_PAPERKIND.USER) {
+			if (kind == E_PAPERKIND.E_Custom) {
 				mNewProjectInfo.DiagramSetting.PaperWidth = width;
 				mNewProjectInfo.DiagramSetting.PaperHeight = height;
 			}
@@ -770,7 +770,7 @@ namespace TelroVia.Source.Controller {
 				ClsPartsParamDefInfo targetParam;
 				// Typed parameters match on Id and SubId only. E_NONE parameters must also match
 				// the current value, because each choice has its own definition entry.
-				if (parameterInfo.Type != E_TREEVIEW_PARAM_TYPES.E_NONE) {
+				if (parameterInfo.Type != E_CONTROL_TYPE.E_TYPE_COMBO) {
 					targetParam = paramConfList.Find(s => s.Id == parameterInfo.Id && s.SubId == parameterInfo.SubId);
 
 				} else {
@@ -789,7 +789,7 @@ namespace TelroVia.Source.Controller {
 							// that option's default. Later parameters in the loop can override it
 							// again, so the last matching interlock wins.
 							parameterList[index].SubId = targetItem.SubId;
-							if (parameterList[index].Type != E_TREEVIEW_PARAM_TYPES.E_NONE) {
+							if (parameterList[index].Type != E_CONTROL_TYPE.E_TYPE_COMBO) {
 								// Typed parameters take DefaultValue directly. E_NONE (choice)
 								// parameters take the candidate at Defaultidx, so Defaultidx must
 								// be within Candidates.

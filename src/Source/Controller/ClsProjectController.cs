@@ -96,7 +96,7 @@ namespace TelroVia.Source.Controller
 
             // The view is cleared and rebuilt only when the load succeeded and returned a list, so
             // a failed read never empties what is shown.
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS
                 && null != projectList)
             {
                 // 取得処理に成功した場合
@@ -144,7 +144,7 @@ namespace TelroVia.Source.Controller
             // The list is reloaded only after a successful save. When the reload fails, its result
             // replaces the save result, so callers see a failure even though the save went
             // through.
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS)
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 案件一覧を取得する
                 retVal = this.LoadProjectList();
@@ -166,7 +166,7 @@ namespace TelroVia.Source.Controller
 
             // データベースに保存
             retVal = this.mDataController.SaveProject(info);
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS)
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 案件一覧を取得する
                 retVal = this.LoadProjectList();
@@ -188,7 +188,7 @@ namespace TelroVia.Source.Controller
             retVal = this.mDataController.CopyProject(baseProjectName, newProjectName);
             // A successful copy is followed by a list reload whose result becomes the returned
             // value.
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS)
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 案件一覧を取得する
                 retVal = this.LoadProjectList();
@@ -209,7 +209,7 @@ namespace TelroVia.Source.Controller
             retVal = this.mDataController.RemoveProject(targetProjectName);
             // After a successful delete the list is reloaded, and a reload failure is what the
             // caller gets back.
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS)
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 案件一覧を取得する
                 retVal = this.LoadProjectList();
@@ -231,7 +231,7 @@ namespace TelroVia.Source.Controller
             retVal = this.mDataController.ImportProject(projectName, filePath);
             // After a successful import the list is reloaded, and a reload failure is what the
             // caller gets back.
-            if (retVal.Result == ClsResult.E_RESULT.E_SUCCESS)
+            if (retVal.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // 案件一覧を取得する
                 retVal = this.LoadProjectList();

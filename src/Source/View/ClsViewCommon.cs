@@ -40,7 +40,7 @@ namespace TelroVia.Source.View
         /// 処理中ダイアログを終了する
         /// </summary>
         /// <param name="closingDelay">閉じる時の遅延表示</param>
-        public static void CloseProgressDialog(int closingDelay)
+        public static void CloseProgressDialog(int closingDelay = 0)
         {
             // Default is null when no wait form was shown, so calling this without a matching show
             // does nothing.

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TelroVia.Source.CommonModule;
-using TelroVia.Source.Const;
 using System.Drawing;
 
 namespace TelroVia.Source.View

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using TelroVia.Source.Controller;
-using TelroVia.Source.Utility;
 
 namespace TelroVia.Source.View
 {

@@ -14,20 +14,10 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraDiagram;
 using DevExpress.XtraEditors;
 
-using TelroVia.Source.Models.Common;
-using TelroVia.Source.Models.Result;
-using TelroVia.Source.Models.Diagram;
-using TelroVia.Source.Models.View;
 using System.Drawing.Printing;
-using TelroVia.Source.Models.Chart;
-using TelroVia.Source.Models.Output.Calculation;
 using System.Linq;
 using System.IO;
 using System.Drawing.Imaging;
-using TelroVia.Source.Models.Utility;
-using TelroVia.Source.Master.Device;
-using TelroVia.Source.Master.Device.Model;
-using TelroVia.Source.Master.Cable;
 using TelroVia.Source.Models.ViewModel;
 
 namespace TelroVia.Source.View

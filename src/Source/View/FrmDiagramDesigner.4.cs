@@ -9,8 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using TelroVia.Source.Controller;
-using TelroVia.Source.Models.DataClass;
-using TelroVia.Source.Models.StrageClass;
 using TelroVia.Source.Models.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -14,17 +14,9 @@ using DevExpress.XtraGrid;
 
 using DevExpress.XtraGrid.Views.Base;
 using TelroVia.Source.Controller;
-using TelroVia.Source.Models.DataAccess;
-using TelroVia.Source.Models.Common;
-using TelroVia.Source.Models.Diagram;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.Models.ViewModel.Interface;
-using TelroVia.Source.Models.ViewModel.ParamEditor;
-using TelroVia.Source.Models.ViewModel.ShapeEditor;
-using TelroVia.Source.Models.ViewModel.Device;
 using DevExpress.XtraGrid.Views.Grid;
 
-using TelroVia.Source.Utils.Log;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -34,10 +26,6 @@ using System.Collections.Specialized;
 using DevExpress.XtraBars.Docking;
 
 using DevExpress.XtraBars.Docking.Helpers;
-using TelroVia.Source.Models.Diagram.Parts;
-using TelroVia.Source.Utils.Resources;
-using TelroVia.Source.Models.ViewModel.Window;
-using TelroVia.Source.Utils.Common.Operation;
 
 namespace TelroVia.Source.View {
 	/// <summary>

@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TelroVia.Source.Controller;
-using TelroVia.Source.Models.COPDE;
-using TelroVia.Source.Models.ELLDL;
-using TelroVia.Source.Models.Entity;
 using TelroVia.Source.Models.ViewModel;
-using TelroVia.Source.MCZZA004;
-using TelroVia.Source.Models.SystemAnalysis;
-using TelroVia.Source.Service;
 using DevExpress.Diagram.Core;
 using DevExpress.Diagram.Core.Shapes;
-using DevExpress.XtraDiagram.DiagramControl;
 using System.IO;
 using System.Xml.Serialization;
 using System.Windows;
@@ -429,9 +422,9 @@ namespace TelroVia.Source.View
             string msg = string.Empty;
             string caption = mController.GetStrings("ID0000001");
             //処理成功以外はエラーになります
-            if (result.Result != ClsResult.E_RESULT_CODE.RESULT_SUCCESS)
+            if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
-                // Any code other than RESULT_SUCCESS, including a partial result, is reported as
+                // Any code other than E_RESULT_SUCCESS, including a partial result, is reported as
                 // the same single error message.
                 msg = mController.GetStrings("ID1902052");
             }
@@ -453,7 +446,7 @@ namespace TelroVia.Source.View
             string msg = string.Empty;
             string caption = mController.GetStrings("ID0000001");
             //処理成功以外はエラーになります
-            if (result.Result != ClsResult.E_RESULT_CODE.RESULT_SUCCESS)
+            if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // Any result other than success is shown with the cascade error message, which is
                 // different from the selective one.

@@ -427,7 +427,7 @@ namespace TelroVia.Source.View
                 // If the load fails, the early return still runs the finally block, which reports
                 // the error and closes the form.
                 result = mController.LoadProjectData(mProjectName);
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCEEDED)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     return;
                 }
@@ -453,7 +453,7 @@ namespace TelroVia.Source.View
                 // Any failure, whether a non-success load result or an exception, closes the form
                 // with Abort. FormClosing then skips the save prompt, because nothing valid was
                 // loaded.
-                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCEEDED)
+                if (result.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     ClsViewCommon.CloseProgressDialog();
 

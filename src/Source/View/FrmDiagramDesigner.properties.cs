@@ -400,7 +400,7 @@ namespace TelroVia.Source.View
             ClsResult cResult = mController.GetCableInstDataTable(out cableInfoList);
             // Each master lookup must succeed and return at least one row before the dialog opens.
             // Otherwise a critical message is shown and nothing is saved.
-            if (cResult.Result != ClsResult.E_RESULT_CODE.E_SUCCESS)
+            if (cResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // エラーメッセージ
                 strMsg = string.Format(this.mController.GetStrings("ID1802001"), cResult.Message);
@@ -420,7 +420,7 @@ namespace TelroVia.Source.View
 
             // 周囲温度リストを取得
             cResult = mController.GetAmbientTemperatureList(out tmpTemper);
-            if (cResult.Result != ClsResult.E_RESULT_CODE.E_SUCCESS)
+            if (cResult.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 // エラーメッセージ
                 strMsg = string.Format(this.mController.GetStrings("ID1802001"), cResult.Message);

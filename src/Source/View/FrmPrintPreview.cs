@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting.Preview;
-using Fenrotix.TelroVia;
 using TelroVia.Source.Controller;
 
 namespace TelroVia.Source.View

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.Utils;
-using TelroVia.Source.CommonModule;
 
 namespace TelroVia.Source.View
 {

@@ -1,4 +1,3 @@
-using TelroVia.Source.Models.DataModel.LrdDbDataSetTableAdapters;
 
 namespace TelroVia.Source.Models.DataModel
 {

@@ -9,6 +9,11 @@ namespace TelroVia.Source.Models.DataModel
     public class ClsPartsParamDefInfo
     {
         /// <summary>
+        /// コメント行の開始文字
+        /// </summary>
+        public const string C_START_COMMENT = "#";
+
+        /// <summary>
         /// IDパーツIRのことを指す
         /// </summary>
         public string Id { get; set; }

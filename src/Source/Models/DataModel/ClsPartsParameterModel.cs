@@ -38,7 +38,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //ファイル読み込み
             result = base.ReadFile();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -46,7 +46,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //データチェック
             result = CheckData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -54,7 +54,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //読み込み
             result = LoadData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -137,7 +137,7 @@ namespace TelroVia.Source.Models.DataModel
             bool boolResult = true;
 
             result = base.CheckData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -152,7 +152,7 @@ namespace TelroVia.Source.Models.DataModel
                 }
 
                 // Empty lines were rejected just above, so Substring(0, 1) cannot throw here.
-                if (data.Substring(0, 1).Equals(ClsPartsParamInfoDef.C_START_COMMENT))
+                if (data.Substring(0, 1).Equals(ClsPartsParamDefInfo.C_START_COMMENT))
                 {
                     //コメント行は無視
                     continue;
@@ -273,7 +273,7 @@ namespace TelroVia.Source.Models.DataModel
 
                 // No empty-line guard here because CheckData already rejects empty lines; calling
                 // LoadData without a passing CheckData would throw on Substring for an empty line.
-                if (data.Substring(0, 1).Equals(ClsPartsParamInfoDef.C_START_COMMENT))
+                if (data.Substring(0, 1).Equals(ClsPartsParamDefInfo.C_START_COMMENT))
                 {
                     //コメント行は無視
                     continue;

@@ -28,7 +28,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //ファイル読み込み
             result = base.ReadFile();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -36,7 +36,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //データチェック
             result = CheckData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -44,7 +44,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //読み込み
             result = LoadData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -78,7 +78,7 @@ namespace TelroVia.Source.Models.DataModel
 
             //データチェック
             result = base.CheckData();
-            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_OK)
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
                 //エラーだった場合は、戻り値を返して終了
                 return result;
@@ -99,7 +99,7 @@ namespace TelroVia.Source.Models.DataModel
                     return result;
                 }
                 //コメント行
-                if (data.Substring(0, 1).Equals(ClsPartsParamInfoDef.C_START_COMMENT))
+                if (data.Substring(0, 1).Equals(ClsPartsParamDefInfo.C_START_COMMENT))
                 {
                     result.Result = ClsDataModelResult.E_RESULT_CODE.E_RESULT_INVALID_FORMAT;
                     return result;

@@ -2308,7 +2308,7 @@ namespace TelroVia.Source.Models.DataModel
                 ClsResult res = mWord.CreateNewFile(templateFilePath);
 
                 // ファイル作成に成功した場合のみ
-                if(res.Result == ClsResult.E_RESULT_CODE.SUCCESS) 
+                if(res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS) 
                 {
                     // プロジェクト名を作成
                     mWord.ReplaceText(C_REPLACE_PROJECT_NAME, ProjectName);
@@ -2332,7 +2332,7 @@ namespace TelroVia.Source.Models.DataModel
                     res = mWord.SaveAs(saveFilePath);
                     // The preview opens only after a successful save, so the preview always shows
                     // the saved file.
-                    if(res.Result == ClsResult.E_RESULT_CODE.SUCCESS) 
+                    if(res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS) 
                     {
                         // 作成した計算書を印刷プレビューで開く
                         mWord.PrintPreview();
@@ -2341,7 +2341,7 @@ namespace TelroVia.Source.Models.DataModel
 
                 // By this point res holds the last Word result: either the creation error or the
                 // save result. A failed save is mapped the same way as a failed creation.
-                if(res.Result != ClsResult.E_RESULT_CODE.SUCCESS)
+                if(res.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // 戻り値を設定
                     if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_NOTFOUND_REPORT_TEMPLATE_FILE)
@@ -2374,7 +2374,7 @@ namespace TelroVia.Source.Models.DataModel
             finally
             {
                 // 異常終了時はリソース廃棄
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.SUCCESS) 
+                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS) 
                 {
                     // The Word object is disposed only when the report failed. On success it stays
                     // alive, so the previewed document remains open.
@@ -2403,7 +2403,7 @@ namespace TelroVia.Source.Models.DataModel
                 ClsResult res = mWord.CreateNewFile(templateFilePath);
 
                 // ファイル作成に成功した場合のみ
-                if (res.Result == ClsResult.E_RESULT_CODE.SUCCESS)
+                if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // 回路情報ページ作成
                     CreateCircuitInformationPage();
@@ -2414,7 +2414,7 @@ namespace TelroVia.Source.Models.DataModel
                     // 作成した計算書を保存
                     res = mWord.SaveAs(saveFilePath);
                     // The preview opens only after a successful save.
-                    if (res.Result == ClsResult.E_RESULT_CODE.SUCCESS)
+                    if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                     {
                         // 作成した計算書を印刷プレビューで開く
                         mWord.PrintPreview();
@@ -2423,7 +2423,7 @@ namespace TelroVia.Source.Models.DataModel
 
                 // res holds either the creation error or the save result, and both are mapped the
                 // same way.
-                if (res.Result != ClsResult.E_RESULT_CODE.SUCCESS)
+                if (res.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // 戻り値を設定
                     if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_NOTFOUND_REPORT_TEMPLATE_FILE)
@@ -2455,7 +2455,7 @@ namespace TelroVia.Source.Models.DataModel
             finally
             {
                 // 異常終了時はリソース廃棄
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.SUCCESS)
+                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // The Word object is released only on failure. A successful report keeps it
                     // alive for the preview.
@@ -2484,7 +2484,7 @@ namespace TelroVia.Source.Models.DataModel
                 ClsResult res = mWord.CreateNewFile(templateFilePath);
 
                 // ファイル作成に成功した場合のみ
-                if (res.Result == ClsResult.E_RESULT_CODE.SUCCESS)
+                if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // プロジェクト名を作成
                     mWord.ReplaceText(C_REPLACE_PROJECT_NAME, ProjectName);
@@ -2504,7 +2504,7 @@ namespace TelroVia.Source.Models.DataModel
                     // 作成した計算書を保存
                     res = mWord.SaveAs(saveFilePath);
                     // The preview opens only after a successful save.
-                    if (res.Result == ClsResult.E_RESULT_CODE.SUCCESS)
+                    if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                     {
                         // 作成した計算書を印刷プレビューで開く
                         mWord.PrintPreview();
@@ -2513,7 +2513,7 @@ namespace TelroVia.Source.Models.DataModel
 
                 // res holds either the creation error or the save result, and both are mapped the
                 // same way.
-                if (res.Result != ClsResult.E_RESULT_CODE.SUCCESS)
+                if (res.Result != ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // 戻り値を設定
                     if (res.Result == ClsResult.E_RESULT_CODE.E_RESULT_NOTFOUND_REPORT_TEMPLATE_FILE)
@@ -2545,7 +2545,7 @@ namespace TelroVia.Source.Models.DataModel
             finally
             {
                 // 異常終了時はリソース廃棄
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.SUCCESS)
+                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
                 {
                     // The Word object is released only on failure. On success it stays alive for
                     // the preview.

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Schema;
 using TelroVia;
-using TelroVia.Source.Models.BusinessModel;
 using DevExpress.Diagram.Core.Shapes;
 using System.Xml.Serialization;
 
-using TelroVia.Source.Controllers;
-using TelroVia.Source.Views.CommonView;
 using System.Windows.Forms;
-using TelroVia.Source.Models.BusinessModel.Shape;
 
 namespace TelroVia.Source.Models.DataModel
 {

@@ -1,5 +1,4 @@
 using TelroVia.Source.Common;
-using Fenrotix.TelroVia;
 using System.Collections.Generic;
 
 namespace TelroVia.Source.Models.ViewModel

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TelroVia.Source.Constant;
 using TelroVia.Source.Models.ViewModel;
 
 namespace TelroVia.Source.Models.ViewModel

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TelroVia.Source.Constant;
 
 namespace TelroVia.Source.Models.ViewModel
 {
@@ -44,25 +43,25 @@ namespace TelroVia.Source.Models.ViewModel
             CreateComboboxNumParam(E_CHART_PARAMETER_TYPES_ID.E_CT_PRIMARY_CURRENT,
                 E_CHART_PROPERTY_CONTROL_TYPE.E_EDITABLE_COMBOBOX_TYPE_WITH_NEXT_PREVIEW,
                 "ID0101181",
-                initialValue: CTPrimaryCurrent,
+                targetValue: CTPrimaryCurrent,
                 candidateList: CTPrimaryCurrentCandidate);
 
             CreateLabelParam(E_CHART_PARAMETER_TYPES_ID.E_CT_SECONDARY_CURRENT,
                 "ID0101182",
-                initialValue: CTSecondaryCurrent);
+                targetValue: CTSecondaryCurrent);
 
             // Unlike the CT primary current, these comboboxes are built with
             // CreateComboboxEditParam.
             CreateComboboxEditParam(E_CHART_PARAMETER_TYPES_ID.E_LONGTERM_CURRENT,
                 E_CHART_PROPERTY_CONTROL_TYPE.E_EDITABLE_COMBOBOX_TYPE_WITH_NEXT_PREVIEW,
                 "ID0101183",
-                initialValue: LongtermCurrent,
+                targetValue: LongtermCurrent,
                 candidateList: LongtermCurrentCandidate);
 
             CreateComboboxEditParam(E_CHART_PARAMETER_TYPES_ID.E_OPERATION_TIME_MULTIPLIER,
                 E_CHART_PROPERTY_CONTROL_TYPE.E_EDITABLE_COMBOBOX_TYPE_WITH_UP_DOWN,
                 "ID0101184",
-                initialValue: OperationTimeMultiplier,
+                targetValue: OperationTimeMultiplier,
                 candidateList: OperationTimeMultiplierCandidate);
 
             // The curve type is built by the local helper, so its candidate text equals the raw
@@ -73,7 +72,7 @@ namespace TelroVia.Source.Models.ViewModel
             CreateComboboxEditParam(E_CHART_PARAMETER_TYPES_ID.E_INST_CURRENT,
                 E_CHART_PROPERTY_CONTROL_TYPE.E_EDITABLE_COMBOBOX_TYPE_WITH_NEXT_PREVIEW,
                 "ID0101186",
-                initialValue: InstCurrent,
+                targetValue: InstCurrent,
                 candidateList: InstCurrentCandidate);
 
             // Line properties are added after the relay settings.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
-using TelroVia.Source.Constant;
 
 namespace TelroVia.Source.Models.ViewModel
 {

@@ -1,4 +1,3 @@
-using TelroVia.TelroViaCommon;
 using System;
 using System.Drawing;
 

@@ -55,7 +55,7 @@ namespace TelroVia.Source.Controller.DiagramController.CustomCombinationBreaking
             // skipped silently.
             foreach (string checkKey in deviceKeyList)
             {
-                ClsPropertyInfo checkDeviceInfo = mModelMapEx.GetDevice(checkKey);
+                ClsDeviceInfo checkDeviceInfo = mModelMapEx.GetDevice(checkKey);
                 ClsBreakerInfo breakerInfo = checkDeviceInfo as ClsBreakerInfo;
                 if ((null != breakerInfo) && breakerInfo.IsCascadeBreaking)
                 {

@@ -56,7 +56,7 @@ namespace TelroVia.Source.Controller.DiagramController.CustomCombinationBreaking
 			// model selection type is never reset here, unlike the cascade clear.
 			foreach (string checkKey in deviceKeyList)
 			{
-				ClsPropertyInfo checkDeviceInfo = mModelMapEx.GetDevice(checkKey);
+				ClsDeviceInfo checkDeviceInfo = mModelMapEx.GetDevice(checkKey);
 				ClsBreakerInfo breakerInfo;
 				if (null != (breakerInfo = checkDeviceInfo as ClsBreakerInfo))
 				{

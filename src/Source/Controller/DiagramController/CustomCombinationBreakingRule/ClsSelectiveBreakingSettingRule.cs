@@ -6,7 +6,6 @@ using System.Linq;
 using DevExpress.Diagram.Core;
 using DevExpress.XtraDiagram;
 
-using TelroVia.Logic;
 #endregion
 
 namespace TelroVia.Source.Controller.DiagramController.CustomCombinationBreakingRule

@@ -393,6 +393,11 @@ namespace TelroVia
                 label.SetBounds(12, 12, 336, 16);
                 text.Text = initialText;
                 text.SetBounds(12, 34, 336, 22);
+                // 案件名はフォルダ名になるため、パスに使えない文字を含む入力は取り消す（FrmProjectEdit と同じ）
+                text.EditValueChanging += (s, e) =>
+                {
+                    e.Cancel = e.NewValue != null && !e.NewValue.ToString().All(ClsCommonUtils.CheckInvalidCharForPath);
+                };
                 ok.Text = mController.GetStrings("ID1701003");
                 ok.DialogResult = DialogResult.OK;
                 ok.SetBounds(184, 66, 80, 24);

@@ -308,9 +308,10 @@ namespace DevExpress.XtraBars.Ribbon
     {
         #region 定数
 
-        private const int C_TAB_HEIGHT = 24;
+        // Mono の Button は高さ 24 px 未満だと文字を描かないので、タブと小項目はそれ以上にする
+        private const int C_TAB_HEIGHT = 28;
         private const int C_CAPTION_HEIGHT = 16;
-        private const int C_SMALL_ITEM_HEIGHT = 24;
+        private const int C_SMALL_ITEM_HEIGHT = 26;
         private const int C_LARGE_ITEM_MIN_WIDTH = 56;
 
         #endregion
@@ -494,7 +495,7 @@ namespace DevExpress.XtraBars.Ribbon
                     continue;
                 }
                 RibbonPage target = page;
-                Button tab = new Button();
+                Button tab = new NoFocusButton();
                 tab.Text = page.Text;
                 tab.FlatStyle = FlatStyle.Flat;
                 tab.FlatAppearance.BorderSize = page == mSelectedPage ? 1 : 0;
@@ -564,7 +565,7 @@ namespace DevExpress.XtraBars.Ribbon
             BarSubItem sub = item as BarSubItem;
             if (check != null)
             {
-                CheckBox box = new CheckBox();
+                CheckBox box = new NoFocusCheckBox();
                 box.AutoCheck = false;
                 box.Appearance = check.CheckBoxVisibility == CheckBoxVisibility.None ? Appearance.Button : Appearance.Normal;
                 box.TextAlign = ContentAlignment.MiddleCenter;
@@ -573,16 +574,24 @@ namespace DevExpress.XtraBars.Ribbon
             }
             else if (sub != null)
             {
-                Button button = new Button();
+                Button button = new NoFocusButton();
                 ContextMenuStrip menu = new ContextMenuStrip();
+                Control focused = null;
                 menu.Opening += (s, e) => { FillMenu(menu.Items, sub); e.Cancel = menu.Items.Count == 0; };
-                button.Click += (s, e) => menu.Show(button, new Point(0, button.Height));
+                // 閉じた後、開く前にフォーカスのあったコントロールへキー入力を戻す
+                menu.Closed += (s, e) => { if (focused != null && !focused.IsDisposed) focused.Focus(); };
+                button.Click += (s, e) =>
+                {
+                    Form form = FindForm();
+                    focused = form == null ? null : form.ActiveControl;
+                    menu.Show(button, new Point(0, button.Height));
+                };
                 mUnbinds.Add(() => menu.Dispose());
                 control = button;
             }
             else
             {
-                Button button = new Button();
+                Button button = new NoFocusButton();
                 button.Click += (s, e) => item.PerformUserClick();
                 control = button;
             }
@@ -596,6 +605,27 @@ namespace DevExpress.XtraBars.Ribbon
             mUnbinds.Add(() => item.Changed -= handler);
             mItemControls.Add(new KeyValuePair<BarItem, Control>(item, control));
             return control;
+        }
+
+        /// <summary>
+        /// フォーカスを取らないボタン。リボンの項目はフォーカスを取らないので、押してもキャンバスの
+        /// Enter/Leave(デザイン系グループの使用可否を切り替える)は起きない。
+        /// </summary>
+        private sealed class NoFocusButton : Button
+        {
+            public NoFocusButton()
+            {
+                SetStyle(ControlStyles.Selectable, false);
+            }
+        }
+
+        /// <summary>フォーカスを取らないチェック項目(NoFocusButton と同じ理由)。</summary>
+        private sealed class NoFocusCheckBox : CheckBox
+        {
+            public NoFocusCheckBox()
+            {
+                SetStyle(ControlStyles.Selectable, false);
+            }
         }
 
         /// <summary>サブメニューの項目を(開くたびに最新の状態で)作る。</summary>

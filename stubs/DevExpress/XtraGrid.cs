@@ -608,6 +608,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int mGridEventDepth;
         private bool mRefreshPending;
         private bool mInitializing;
+        /// <summary>コンボの選択肢メニュー。</summary>
+        private ContextMenuStrip mChoiceMenu;
 
         #endregion
 
@@ -953,7 +955,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            mGrid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
             mGrid.CellValueChanged += Grid_CellValueChanged;
             mGrid.CellMouseClick += Grid_CellMouseClick;
             mGrid.CellContentClick += Grid_CellContentClick;
@@ -962,12 +963,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             mGrid.ColumnWidthChanged += Grid_ColumnWidthChanged;
             mGrid.CurrentCellChanged += Grid_CurrentCellChanged;
             mGrid.MouseUp += Grid_MouseUp;
+            mGrid.KeyDown += Grid_KeyDown;
             mGrid.DataError += Grid_DataError;
         }
 
         private void Detach()
         {
-            mGrid.CurrentCellDirtyStateChanged -= Grid_CurrentCellDirtyStateChanged;
             mGrid.CellValueChanged -= Grid_CellValueChanged;
             mGrid.CellMouseClick -= Grid_CellMouseClick;
             mGrid.CellContentClick -= Grid_CellContentClick;
@@ -976,6 +977,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             mGrid.ColumnWidthChanged -= Grid_ColumnWidthChanged;
             mGrid.CurrentCellChanged -= Grid_CurrentCellChanged;
             mGrid.MouseUp -= Grid_MouseUp;
+            mGrid.KeyDown -= Grid_KeyDown;
             mGrid.DataError -= Grid_DataError;
             mGrid = null;
         }
@@ -995,12 +997,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            if (mGridEventDepth > 0)
+            if (mGridEventDepth > 0 || mRefreshPending)
             {
                 if (!mRefreshPending)
                 {
                     mRefreshPending = true;
-                    mGrid.BeginInvoke(new Action(() => { mRefreshPending = false; RefreshRows(); }));
+                    mGrid.BeginInvoke(new Action(DeferredRefresh));
                 }
                 return;
             }
@@ -1010,7 +1012,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (mGrid.IsCurrentCellInEditMode)
                 {
-                    mGrid.CancelEdit();
                     mGrid.EndEdit();
                 }
                 mGrid.CurrentCell = null;
@@ -1066,8 +1067,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                     for (int c = 0; c < visible.Count; c++)
                     {
                         DataGridViewCell cell = added.Cells[c];
+                        ConfigureCell(cell, infos[c]);
                         cell.Value = values[c];
-                        if (!IsEditable(visible[c], infos[c].Editor))
+                        infos[c].Editable = IsEditable(visible[c], infos[c].Editor);
+                        // チェックとコンボは DataGridView の編集を使わず、クリックで切り替える/選ぶ(Grid_CellMouseClick)
+                        if (!infos[c].Editable || cell is DataGridViewCheckBoxCell || cell is DataGridViewComboBoxCell)
                         {
                             cell.ReadOnly = true;
                         }
@@ -1081,6 +1085,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             ApplyFocus();
             ApplyTopRow();
+        }
+
+        /// <summary>
+        /// 後回しにした作り直し。マウスのボタンが押されている間(クリック処理の途中)は DataGridView の状態を
+        /// 壊さないよう、離されるまで待つ。
+        /// </summary>
+        private void DeferredRefresh()
+        {
+            if (mGrid == null || mGrid.IsDisposed)
+            {
+                mRefreshPending = false;
+                return;
+            }
+            if (Control.MouseButtons != MouseButtons.None || mGridEventDepth > 0)
+            {
+                Timer timer = new Timer();
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    DeferredRefresh();
+                };
+                timer.Start();
+                return;
+            }
+            mRefreshPending = false;
+            RefreshRows();
         }
 
         /// <summary>セルを編集できるか(ビュー・列・エディタの設定による)。</summary>
@@ -1166,16 +1198,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     entries.Add(selected);
                 }
                 // 選択肢は表示文字列で持ち、確定時に値へ戻す(CellInfo.Entries)
-                DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
-                cell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
-                cell.FlatStyle = FlatStyle.Flat;
-                foreach (ComboEntry entry in entries)
-                {
-                    cell.Items.Add(entry.Text);
-                }
                 info.Entries = entries;
                 cellValue = selected == null ? null : selected.Text;
-                return cell;
+                return new DataGridViewComboBoxCell();
             }
             if (editor is RepositoryItemCheckEdit)
             {
@@ -1195,25 +1220,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (link != null)
             {
                 cellValue = link.Caption ?? (value == null ? null : value.ToString());
-                DataGridViewLinkCell cell = new DataGridViewLinkCell();
-                cell.TrackVisitedState = false;
-                return cell;
+                return new DataGridViewLinkCell();
             }
             if (value is Image)
             {
                 cellValue = value;
-                DataGridViewImageCell cell = new DataGridViewImageCell();
-                cell.ImageLayout = DataGridViewImageCellLayout.Zoom;
-                return cell;
+                return new DataGridViewImageCell();
             }
-            DataGridViewTextBoxCell text = new DataGridViewTextBoxCell();
             if (editor is RepositoryItemColorEdit && value is int)
             {
                 // 色は ARGB の整数で持つ。セルの背景をその色にする
-                text.Style.BackColor = Color.FromArgb((int)value);
+                info.BackColor = Color.FromArgb((int)value);
             }
             cellValue = value == null ? null : value.ToString();
-            return text;
+            return new DataGridViewTextBoxCell();
         }
 
         /// <summary>セルのエディタと、コンボなら選択肢(DataGridViewCell.Tag に置く)。</summary>
@@ -1221,6 +1241,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             public RepositoryItem Editor;
             public List<ComboEntry> Entries;
+            public bool Editable;
+            public Color BackColor = Color.Empty;
 
             /// <summary>
             /// セルの値(コンボは表示文字列)を行へ書く値にする。コンボでどの選択肢にも当たらない値(選択前の空の
@@ -1243,6 +1265,37 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// 行を DataGridView へ追加した後のセルに設定を入れる(追加時に行が複製されるため、その後に行う)。
+        /// </summary>
+        private static void ConfigureCell(DataGridViewCell cell, CellInfo info)
+        {
+            DataGridViewComboBoxCell combo = cell as DataGridViewComboBoxCell;
+            if (combo != null && info.Entries != null)
+            {
+                combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
+                combo.FlatStyle = FlatStyle.Flat;
+                foreach (ComboEntry entry in info.Entries)
+                {
+                    combo.Items.Add(entry.Text);
+                }
+            }
+            DataGridViewLinkCell link = cell as DataGridViewLinkCell;
+            if (link != null)
+            {
+                link.TrackVisitedState = false;
+            }
+            DataGridViewImageCell image = cell as DataGridViewImageCell;
+            if (image != null)
+            {
+                image.ImageLayout = DataGridViewImageCellLayout.Zoom;
+            }
+            if (!info.BackColor.IsEmpty)
+            {
+                cell.Style.BackColor = info.BackColor;
             }
         }
 
@@ -1343,16 +1396,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.ThrowException = false;
         }
 
-        private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            // コンボとチェックは選んだ時点で確定する
-            if (!mPopulating && mGrid.IsCurrentCellDirty
-                && (mGrid.CurrentCell is DataGridViewComboBoxCell || mGrid.CurrentCell is DataGridViewCheckBoxCell))
-            {
-                mGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
-        }
-
         private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (mPopulating || e.RowIndex < 0 || e.RowIndex >= mRows.Count)
@@ -1421,16 +1464,83 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 mGridEventDepth--;
             }
-            // コンボはクリックで一覧を開く
-            DataGridViewCell cell = mGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            if (e.Button == MouseButtons.Left && cell is DataGridViewComboBoxCell && !cell.ReadOnly && mGrid.CurrentCell == cell
-                && !mGrid.IsCurrentCellInEditMode && mGrid.BeginEdit(true))
+            if (e.RowIndex >= mGrid.Rows.Count || e.ColumnIndex >= mGrid.Columns.Count)
             {
-                ComboBox box = mGrid.EditingControl as ComboBox;
-                if (box != null)
+                return;
+            }
+            DataGridViewCell cell = mGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            if (e.Button == MouseButtons.Left)
+            {
+                ToggleCheck(cell);
+                ShowChoices(cell);
+            }
+        }
+
+        /// <summary>
+        /// 編集できるチェックのセルを切り替える。値の変更は Grid_CellValueChanged が行へ書き戻してイベントを発行する。
+        /// (DataGridView のチェック編集は作り直し後の操作を壊すため使わない)
+        /// </summary>
+        private void ToggleCheck(DataGridViewCell cell)
+        {
+            CellInfo info = cell.Tag as CellInfo;
+            if (!(cell is DataGridViewCheckBoxCell) || info == null || !info.Editable)
+            {
+                return;
+            }
+            cell.Value = !(cell.Value is bool && (bool)cell.Value);
+        }
+
+        /// <summary>
+        /// 編集できるコンボのセルの選択肢をメニューで出す。選ばれた値の変更は Grid_CellValueChanged が行へ書き戻して
+        /// イベントを発行する(DataGridView のコンボ編集は Mono で値を失うため使わない)。
+        /// </summary>
+        private void ShowChoices(DataGridViewCell cell)
+        {
+            CellInfo info = cell.Tag as CellInfo;
+            if (!(cell is DataGridViewComboBoxCell) || info == null || !info.Editable || info.Entries == null)
+            {
+                return;
+            }
+            if (mChoiceMenu == null)
+            {
+                mChoiceMenu = new ContextMenuStrip();
+                // 閉じた後のキー入力をグリッドへ戻す
+                mChoiceMenu.Closed += (s, e) => mGrid.Focus();
+            }
+            mChoiceMenu.Items.Clear();
+            string current = cell.Value == null ? null : cell.Value.ToString();
+            foreach (ComboEntry entry in info.Entries)
+            {
+                string text = entry.Text;
+                ToolStripMenuItem item = new ToolStripMenuItem(text);
+                item.Checked = text == current;
+                item.Click += (s, e) =>
                 {
-                    box.DroppedDown = true;
-                }
+                    if (cell.DataGridView == mGrid)
+                    {
+                        cell.Value = text;
+                    }
+                };
+                mChoiceMenu.Items.Add(item);
+            }
+            Rectangle bounds = mGrid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+            mChoiceMenu.MinimumSize = new Size(bounds.Width, 0);
+            mChoiceMenu.Show(mGrid, new Point(bounds.Left, bounds.Bottom));
+        }
+
+        private void Grid_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (mGrid.CurrentCell == null)
+            {
+                return;
+            }
+            if (e.KeyCode == Keys.Space)
+            {
+                ToggleCheck(mGrid.CurrentCell);
+            }
+            else if (e.KeyCode == Keys.F4)
+            {
+                ShowChoices(mGrid.CurrentCell);
             }
         }
 

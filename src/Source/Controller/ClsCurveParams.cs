@@ -12,8 +12,11 @@ namespace TelroVia.Source.Controller
             MID,
             MIN,
             MAX,
-            /// <summary>区別なし（下限・上限の両方に該当）</summary>
-            NONE,
+            /// <summary>
+            /// 区別なし（標準値の曲線）。ClsCurveGenerator は標準値の曲線を MID で作るので同じ値:
+            /// 電子式の標準値の曲線は終了点と瞬時特性の両方を持つ。
+            /// </summary>
+            NONE = MID,
         }
 
         /// <summary>

@@ -783,7 +783,7 @@ namespace TelroVia.Source.Controller
                 {
                     Name = record.ProjectName,
                     Comment = record.Comment,
-                    Country = record.CountryRegionCode,
+                    Country = this.GetCountryRegionName(record.CountryRegionCode),
                     ModifiedDate = record.ModifiedDate
                 });
             }
@@ -1788,7 +1788,12 @@ namespace TelroVia.Source.Controller
                 {
                     string imagePath = ClsDeviceUtils.GetCharacteristicCurveImageFilePath(projectName);
                     Directory.CreateDirectory(Path.GetDirectoryName(imagePath));
-                    curveImage.Save(imagePath, ImageFormat.Bmp);
+                    // ファイルストリーム経由で保存する（パスの解決をファイル API に揃える。Image.Save(string) は
+                    // パスをそのまま GDI+ に渡すので、Mono では \ 区切りの Temp\... が別名のファイルになる）
+                    using (FileStream stream = new FileStream(imagePath, FileMode.Create))
+                    {
+                        curveImage.Save(stream, ImageFormat.Bmp);
+                    }
                     report.CurveImage = imagePath;
                 }
 

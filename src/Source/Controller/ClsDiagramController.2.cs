@@ -66,7 +66,9 @@ namespace TelroVia.Source.Controller
         private void UpdatePropertyAlertViewData()
         {
             // 更新前の情報を保存
-            List<ClsAlertViewRecord> oldAlertList = new List<ClsAlertViewRecord>(mAlertViewModel.Alerts.FindAll(value => value.AlertType != ClsAlertViewRecord.E_ALERT_TYPE.E_SELECTIVE_ALERT && value.AlertType != ClsAlertViewRecord.E_ALERT_TYPE.E_SELECTION_ALERT));
+            // Only the kinds CreateAlertsFromModule rebuilds (property and overlap alerts) are
+            // compared, so the alerts the run's checks have just added stay listed.
+            List<ClsAlertViewRecord> oldAlertList = new List<ClsAlertViewRecord>(mAlertViewModel.Alerts.FindAll(value => value.AlertType == ClsAlertViewRecord.E_ALERT_TYPE.E_PROPERTY_ALERT || value.AlertType == ClsAlertViewRecord.E_ALERT_TYPE.E_OVERLAP_ALERT));
             List<ClsAlertViewRecord> newAlertList = new List<ClsAlertViewRecord>();
             
             // 回路デバイスに入っているすべてのアラート情報を更新

@@ -7,4 +7,4 @@ OUT=tests/TelroVia.Tests/bin/Debug/net48
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 2>/dev/null || true)
 cd "$OUT"
 export MONO_IOMAP=all
-xvfb-run -a mono "$RUNNER/xunit.console.exe" TelroVia.Tests.dll -parallel none -noappdomain
+xvfb-run -a mono "$RUNNER/xunit.console.exe" TelroVia.Tests.dll -parallel none -noshadow

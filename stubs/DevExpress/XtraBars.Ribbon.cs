@@ -313,6 +313,8 @@ namespace DevExpress.XtraBars.Ribbon
         private const int C_CAPTION_HEIGHT = 16;
         private const int C_SMALL_ITEM_HEIGHT = 26;
         private const int C_LARGE_ITEM_MIN_WIDTH = 56;
+        /// <summary>大きいボタンの最大幅(長い文字列は折り返す)。</summary>
+        private const int C_LARGE_ITEM_MAX_WIDTH = 90;
 
         #endregion
 
@@ -342,7 +344,8 @@ namespace DevExpress.XtraBars.Ribbon
             mItems = new RibbonBarItems(this);
             mPages = new RibbonPageCollection(this);
 
-            mPageArea = new Panel { Dock = DockStyle.Fill };
+            // 幅に収まらないグループは横スクロールで出す
+            mPageArea = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
             mPageArea.Resize += (s, e) => LayoutGroups();
             mTabStrip = new Panel { Dock = DockStyle.Top, Height = C_TAB_HEIGHT };
             Controls.Add(mPageArea);
@@ -692,10 +695,13 @@ namespace DevExpress.XtraBars.Ribbon
         /// </summary>
         private void LayoutGroups()
         {
-            int areaHeight = Math.Max(mPageArea.ClientSize.Height, C_CAPTION_HEIGHT + C_SMALL_ITEM_HEIGHT + 6);
+            // 横スクロールバーの分は常に空けておく(出入りで縦スクロールバーが出ないように)
+            int areaHeight = Math.Max(mPageArea.Height - SystemInformation.HorizontalScrollBarHeight,
+                C_CAPTION_HEIGHT + C_SMALL_ITEM_HEIGHT + 6);
             int itemsHeight = areaHeight - C_CAPTION_HEIGHT - 6;
             int rowsPerColumn = Math.Max(1, itemsHeight / C_SMALL_ITEM_HEIGHT);
-            int x = 2;
+            Point scroll = mPageArea.AutoScrollPosition;
+            int x = 2 + scroll.X;
             foreach (Control panelControl in mPageArea.Controls)
             {
                 Panel panel = panelControl as Panel;
@@ -725,7 +731,7 @@ namespace DevExpress.XtraBars.Ribbon
                             row = 0;
                             columnWidth = 0;
                         }
-                        c.Bounds = new Rectangle(gx, 2, Math.Max(C_LARGE_ITEM_MIN_WIDTH, text.Width + 16), itemsHeight);
+                        c.Bounds = new Rectangle(gx, 2, Math.Max(C_LARGE_ITEM_MIN_WIDTH, Math.Min(C_LARGE_ITEM_MAX_WIDTH, text.Width + 16)), itemsHeight);
                         gx += c.Width + 2;
                     }
                     else
@@ -750,7 +756,7 @@ namespace DevExpress.XtraBars.Ribbon
                 AlignSmallColumns(panel);
                 int captionWidth = caption == null ? 0 : TextRenderer.MeasureText(caption.Text, caption.Font).Width + 10;
                 int panelWidth = Math.Max(gx + 2, captionWidth);
-                panel.Bounds = new Rectangle(x, 0, panelWidth, areaHeight - 2);
+                panel.Bounds = new Rectangle(x, scroll.Y, panelWidth, areaHeight - 2);
                 if (caption != null)
                 {
                     caption.Bounds = new Rectangle(0, panel.ClientSize.Height - C_CAPTION_HEIGHT, panel.ClientSize.Width, C_CAPTION_HEIGHT);

@@ -110,6 +110,11 @@ namespace DevExpress.XtraPrinting.Preview
         public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
         {
             Size size = e.PageBounds.Size;
+            // Mono の PageBounds は横置きでも縦置きの寸法のまま(MarginBounds は横置き)なので向きを合わせる
+            if (e.PageSettings.Landscape && size.Width < size.Height)
+            {
+                size = new Size(size.Height, size.Width);
+            }
             Bitmap page = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
             page.SetResolution(C_PAGE_DPI, C_PAGE_DPI);
             this.mDocument.Pages.Add(page);

@@ -262,7 +262,8 @@ namespace TelroVia.Tests
                 string[] texts = form.Controls.Cast<Control>().Select(c => c.Text).ToArray();
                 form.Close();
                 Assert.Contains("Product Selection Software", texts);
-                Assert.Contains(texts, t => t.EndsWith(Application.ProductVersion) && t.StartsWith("Version"));
+                string version = System.Reflection.CustomAttributeExtensions.GetCustomAttribute<System.Reflection.AssemblyInformationalVersionAttribute>(typeof(FrmVersion).Assembly).InformationalVersion;
+                Assert.Contains(texts, t => t.EndsWith(version) && t.StartsWith("Version"));
             }
         }
     }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using TelroVia.Source.Controller;
 using TelroVia.Source.Models.DataModel;
@@ -22,20 +20,6 @@ namespace TelroVia.Tests
     public class ReportTests
     {
         private static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-
-        /// <summary>
-        /// The test runner runs with its own configuration file, so the program's App.config
-        /// (TelroVia.exe.config in the output folder, which names the Word stand-in) is put in its
-        /// place for this process, as the program runs with it.
-        /// </summary>
-        static ReportTests()
-        {
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain)
-                .GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
-            setup.ConfigurationFile = Path.Combine(Path.GetDirectoryName(typeof(ClsDataController).Assembly.Location), "TelroVia.exe.config");
-            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
-                Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
-        }
 
         #region jobs
 
@@ -72,7 +56,9 @@ namespace TelroVia.Tests
             ClsLVCableInfo subCable = (ClsLVCableInfo)sample.Device(sample.SubLoad, E_DEVICE_TYPES.E_LV_CABLE);
             Assert.False(string.IsNullOrEmpty(subCable.ShortCircuit));
             Assert.Contains(lines, l => l.Contains(" | " + subCable.DispName + " | ") && l.Contains(" | " + subCable.ShortCircuit + "kA | "));
-            Assert.Contains(lines, l => l.StartsWith("| 1 | ") && l.Contains(" | 400V | Icu | "));
+            ClsBreakerInfo loadBreaker = (ClsBreakerInfo)sample.Device(sample.SubLoad, E_DEVICE_TYPES.E_BREAKER);
+            Assert.Contains(lines, l => l.Contains(" | " + loadBreaker.DispName + " | " + loadBreaker.ModelName + " | ")
+                && l.Contains(" | 400V | Icu | " + loadBreaker.BreakingCapacity + "kA | " + loadBreaker.ShortCircuit + "kA | "));
             // the full report's device information is not part of it
             Assert.DoesNotContain("3 Device information", lines);
         }

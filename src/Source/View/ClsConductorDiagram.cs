@@ -75,12 +75,17 @@ namespace TelroVia.Source.View
             // アイコンボックスを母線の左に作る
             Items.Add(CreateStateIconBox(-20f, Height / 2f - 8f));
 
-            // 端子を母線の中心線上に一定間隔で作る。左端は入力(カップリングの出力側と接続)、他は出力
+            // 端子を母線の中心線上に作る。両端はカップリング用のコネクタ(左端が入力、右端が出力)。
+            // その間には一定間隔で、上流モジュールの出力を受ける入力端子と下流モジュールの入力へ出す
+            // 出力端子を同じ位置に並べる。端子の種類が接続情報の種類(入力は上流側 E_S_IN、出力は
+            // 下流側 E_S_OUT)になるので、母線から上流の電源へ戻る経路はできない
             ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_IN, 0f, Height / 2f));
-            for (float x = C_TERMINAL_PITCH; x <= Width + 0.01f; x += C_TERMINAL_PITCH)
+            for (float x = C_TERMINAL_PITCH; x < Width - 0.01f; x += C_TERMINAL_PITCH)
             {
-                ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_OUT, x, Height / 2f));
+                ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN, x, Height / 2f));
+                ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT, x, Height / 2f));
             }
+            ConnectionTerminals.Add(new ClsConnectionTerminal(ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_OUT, Width, Height / 2f));
         }
     }
 }

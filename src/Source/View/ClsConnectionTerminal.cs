@@ -81,8 +81,8 @@ namespace TelroVia.Source.View
         /// <param name="target">相手の端子</param>
         /// <returns>この端子が未接続で、種類の組み合わせが接続可能なら true</returns>
         /// <remarks>
-        /// モジュールの入出力は導体側(コネクタ)の端子とだけつながる。
-        /// コネクタ同士は入力と出力の組み合わせ(導体 → カップリング → 導体)でつながる。
+        /// 入力と出力の組み合わせだけがつながる。モジュールの入出力どうし(上流モジュールの出力 → 母線の入力、
+        /// 母線の出力 → 下流モジュールの入力)と、コネクタの入出力どうし(母線 → カップリング → 母線)。
         /// </remarks>
         public bool IsConnectableTerminal(ClsConnectionTerminal target)
         {
@@ -100,25 +100,19 @@ namespace TelroVia.Source.View
             switch (Type)
             {
                 case E_TERMINAL_TYPE.E_MODULE_IN:
+                    result = target.Type == E_TERMINAL_TYPE.E_MODULE_OUT;
+                    break;
                 case E_TERMINAL_TYPE.E_MODULE_OUT:
-                    result = IsConnector(target.Type);
+                    result = target.Type == E_TERMINAL_TYPE.E_MODULE_IN;
                     break;
                 case E_TERMINAL_TYPE.E_CONNECTOR_IN:
-                    result = !IsConnector(target.Type) || target.Type == E_TERMINAL_TYPE.E_CONNECTOR_OUT;
+                    result = target.Type == E_TERMINAL_TYPE.E_CONNECTOR_OUT;
                     break;
                 case E_TERMINAL_TYPE.E_CONNECTOR_OUT:
-                    result = !IsConnector(target.Type) || target.Type == E_TERMINAL_TYPE.E_CONNECTOR_IN;
+                    result = target.Type == E_TERMINAL_TYPE.E_CONNECTOR_IN;
                     break;
             }
             return result;
-        }
-
-        /// <summary>
-        /// コネクタ(導体・カップリング側)の端子か
-        /// </summary>
-        private static bool IsConnector(E_TERMINAL_TYPE type)
-        {
-            return type == E_TERMINAL_TYPE.E_CONNECTOR_IN || type == E_TERMINAL_TYPE.E_CONNECTOR_OUT;
         }
 
         #endregion

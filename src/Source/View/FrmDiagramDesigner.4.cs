@@ -627,7 +627,7 @@ namespace TelroVia.Source.View
                 {
                     foreach (ClsModuleDiagram orgModule in moduleDiagramsCopy.FindAll(targetModule => !targetModule.Equals(srcModule)))
                     {
-                        if (!srcModule.IsConnected(orgModule))
+                        if (!srcModule.IsConnected(orgModule) && GetItemBounds(srcModule).IntersectsWith(GetItemBounds(orgModule)))
                         {
                             if (!overlapModuleDiagrams.Contains(srcModule))
                             {

@@ -327,8 +327,6 @@ namespace DevExpress.XtraBars.Ribbon
         private readonly RibbonQuickAccessToolbar mToolbar = new RibbonQuickAccessToolbar();
         private readonly Panel mTabStrip;
         private readonly Panel mPageArea;
-        /// <summary>表示中の項目ボタンと項目の対応。</summary>
-        private readonly List<KeyValuePair<BarItem, Control>> mItemControls = new List<KeyValuePair<BarItem, Control>>();
         /// <summary>表示中のグループパネル。</summary>
         private readonly Dictionary<RibbonPageGroup, Panel> mGroupPanels = new Dictionary<RibbonPageGroup, Panel>();
         /// <summary>作り直し時に外すイベント購読。</summary>
@@ -471,7 +469,6 @@ namespace DevExpress.XtraBars.Ribbon
                 unbind();
             }
             mUnbinds.Clear();
-            mItemControls.Clear();
             mGroupPanels.Clear();
             DisposeChildren(mTabStrip);
             DisposeChildren(mPageArea);
@@ -606,7 +603,6 @@ namespace DevExpress.XtraBars.Ribbon
             EventHandler handler = (s, e) => OnItemChanged(item, control);
             item.Changed += handler;
             mUnbinds.Add(() => item.Changed -= handler);
-            mItemControls.Add(new KeyValuePair<BarItem, Control>(item, control));
             return control;
         }
 

@@ -135,6 +135,17 @@ namespace DevExpress.XtraEditors
         private readonly AppearanceObject mAppearance = new AppearanceObject();
 
         public AppearanceObject Appearance { get { return mAppearance; } }
+
+        /// <summary>Mono draws no caption on a button lower than 24 px (e.g. the 20 px buttons of the dialogs), so the caption is drawn here.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ClientSize.Height < 24)
+            {
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            }
+        }
     }
 
     /// <summary>パネル。</summary>

@@ -109,7 +109,7 @@ namespace DevExpress.XtraGrid
         /// <summary>DataSource の内容を読み直して表示する。</summary>
         public void RefreshDataSource()
         {
-            (mMainView as GridView)?.OnDataSourceChanged();
+            (mMainView as GridView)?.OnDataSourceChanged(true);
         }
 
         public void BeginInit() { }
@@ -783,8 +783,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region データソース・列の変更
 
-        /// <summary>グリッドの DataSource が変わった(または読み直し)。</summary>
-        internal void OnDataSourceChanged()
+        /// <summary>グリッドの DataSource が変わった(keepFocus は読み直しで、フォーカス行を保つ)。</summary>
+        internal void OnDataSourceChanged(bool keepFocus = false)
         {
             object source = GridControl == null ? null : GridControl.DataSource;
             IListSource listSource = source as IListSource;
@@ -813,8 +813,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 CreateColumnsFrom(ElementType(list));
             }
-            mFocusedRowHandle = mRows.Count > 0 ? 0 : C_INVALID_ROW_HANDLE;
-            mTopRowIndex = 0;
+            if (mRows.Count == 0)
+            {
+                mFocusedRowHandle = C_INVALID_ROW_HANDLE;
+            }
+            else if (!keepFocus || mFocusedRowHandle < 0 || mFocusedRowHandle >= mRows.Count)
+            {
+                mFocusedRowHandle = 0;
+            }
+            mTopRowIndex = keepFocus ? TopRowIndex : 0;
             RefreshRows();
         }
 

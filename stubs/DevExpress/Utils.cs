@@ -179,10 +179,6 @@ namespace DevExpress.Utils
     {
         private readonly ImageCollectionImages mImages = new ImageCollectionImages();
 
-        public ImageCollection()
-        {
-        }
-
         public ImageCollection(IContainer container)
         {
             if (container != null)

@@ -24,16 +24,12 @@ namespace DevExpress.XtraBars.Ribbon
         Default = 0,
         Large = 1,
         SmallWithText = 2,
-        SmallWithoutText = 4,
-        All = 7,
     }
 
     /// <summary>クイックアクセスツールバーの位置(表示のみ)。</summary>
     public enum RibbonQuickAccessToolbarLocation
     {
         Default = 0,
-        Above = 1,
-        Below = 2,
         Hidden = 3,
     }
 

@@ -26,8 +26,6 @@ namespace DevExpress.XtraBars
     public enum BarItemPaintStyle
     {
         Standard = 0,
-        Caption = 1,
-        CaptionInMenu = 2,
         CaptionGlyph = 3,
     }
 
@@ -36,8 +34,6 @@ namespace DevExpress.XtraBars
     {
         Always = 0,
         Never = 1,
-        OnlyInCustomizing = 2,
-        OnlyInRuntime = 3,
     }
 
     /// <summary>リンクで上書きする設定の種類(デザイナ専用)。</summary>
@@ -53,7 +49,6 @@ namespace DevExpress.XtraBars
     {
         None = 0,
         BeforeText = 1,
-        AfterText = 2,
     }
 
     #endregion

@@ -151,10 +151,6 @@ namespace DevExpress.XtraEditors
     /// <summary>パネル。</summary>
     public class PanelControl : Panel, ISupportInitialize
     {
-        private readonly AppearanceObject mAppearance = new AppearanceObject();
-
-        public AppearanceObject Appearance { get { return mAppearance; } }
-
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -425,9 +421,6 @@ namespace DevExpress.XtraEditors
             set { Text = value == null ? string.Empty : value.ToString(); }
         }
 
-        /// <summary>右クリックメニューの管理者(表示のみ)。</summary>
-        public object MenuManager { get; set; }
-
         protected override void OnTextChanged(EventArgs e)
         {
             if (mReverting)
@@ -674,9 +667,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>エディタ設定(データソースなど)。</summary>
         public RepositoryItemLookUpEdit Properties { get { return mProperties; } }
-
-        /// <summary>右クリックメニューの管理者(表示のみ)。</summary>
-        public object MenuManager { get; set; }
 
         /// <summary>値(選択行のキー)。</summary>
         public object EditValue

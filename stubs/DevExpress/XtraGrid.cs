@@ -367,7 +367,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum ScrollVisibility
     {
         Never = 0,
-        Always = 1,
         Auto = 2,
     }
 

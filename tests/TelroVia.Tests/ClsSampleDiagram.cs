@@ -291,23 +291,6 @@ namespace TelroVia.Tests
                         case ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_OUT: connection.Type = E_CONNECTION_TYPES.E_C_OUT; break;
                     }
                     connection.ConnectedModuleKey = terminal.ConnectedModuleKey;
-                    // A busbar terminal is stored by its role (E_CONNECTION_TYPES: S_IN = from upstream,
-                    // S_OUT = to downstream); C_IN / C_OUT stay for couplings. With C_* on every busbar
-                    // terminal the model's device walk (ClsDeviceInfo.GetDestDevices) turns back up through
-                    // the supply and never ends. The canvas write-back does not do this yet (reported).
-                    if (module.ModuleType == E_MODULE_TYPES.E_CONDUCTOR && !string.IsNullOrEmpty(terminal.ConnectedModuleKey))
-                    {
-                        ClsConnectionTerminal other = mCanvas[terminal.ConnectedModuleKey].ConnectionTerminals
-                            .FirstOrDefault(t => t.ConnectedModuleKey == module.ModuleKey);
-                        if (other != null && other.Type == ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT)
-                        {
-                            connection.Type = E_CONNECTION_TYPES.E_S_IN;
-                        }
-                        else if (other != null && other.Type == ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN)
-                        {
-                            connection.Type = E_CONNECTION_TYPES.E_S_OUT;
-                        }
-                    }
                     moduleInfo.AddConnection(connection);
                 }
                 updateModules.Add(moduleInfo);

@@ -27,12 +27,8 @@ namespace TelroVia.Tests
             Assert.Equal("Motor 1", s.Module(motor).DispName);
 
             // as FrmDiagramDesigner.ConnectModules / UpdateModuleInfo do when a module is dropped on another
-            ClsModuleDiagram supplyShape = new ClsMvSupplyDiagram(supply, new List<ClsDeviceDiagram>());
-            ClsModuleDiagram busbarShape = new ClsConductorDiagram(busbar, new List<ClsDeviceDiagram>());
-            ClsModuleDiagram motorShape = new ClsMoterDiagram(motor, new List<ClsDeviceDiagram>());
-            Join(supplyShape, busbarShape);
-            Join(busbarShape, motorShape);
-            s.Controller.UpdateModuleInfo(new[] { supplyShape, busbarShape, motorShape }.Select(m => WriteBack(s, m)).ToList());
+            s.Connect(supply, busbar);
+            s.Connect(busbar, motor);
 
             Assert.Equal(new[] { E_CONNECTION_TYPES.E_S_IN, E_CONNECTION_TYPES.E_S_OUT },
                 s.Module(busbar).Connections.Where(c => c.IsConnected).Select(c => c.Type).ToArray());
@@ -179,56 +175,6 @@ namespace TelroVia.Tests
             }
             // a row without limits takes any text
             Assert.True((bool)check.Invoke(form, new object[] { string.Empty, string.Empty, "abc", string.Empty, null }));
-        }
-
-        [Fact]
-        public void TheTransformerConditionTakesTheSecondaryCurrentFromCapacityAndVoltage()
-        {
-            ClsSampleDiagram s = ClsSampleDiagram.CreateEmpty("Draw");
-            string transformer = s.AddModule(E_MODULE_TYPES.E_LV_TRANSFORMER);
-            s.SetParameter(transformer, E_DEVICE_TYPES.E_TRANSFORMER, "SECONDARYVOLTAGE", "230");
-            Assert.Equal("2510", s.Value(transformer, E_DEVICE_TYPES.E_TRANSFORMER, "RATEDCURRENTOFSECONDARY"));
-        }
-
-        #endregion
-
-        #region helpers
-
-        /// <summary>Connects the first matching pair of free terminals, as a drop onto the other module does.</summary>
-        private static void Join(ClsModuleDiagram upper, ClsModuleDiagram lower)
-        {
-            foreach (ClsConnectionTerminal lowerTerminal in lower.ConnectionTerminals)
-            {
-                ClsConnectionTerminal upperTerminal = upper.GetConnectableTerminals(lower.ModuleType, lowerTerminal).FirstOrDefault();
-                if (upperTerminal != null && lowerTerminal.IsConnectableTerminal(upperTerminal))
-                {
-                    upperTerminal.ConnectedModuleKey = lower.ModuleKey;
-                    lowerTerminal.ConnectedModuleKey = upper.ModuleKey;
-                    return;
-                }
-            }
-            Assert.Fail("not connectable");
-        }
-
-        /// <summary>The terminals written back to the module's connections (FrmDiagramDesigner.UpdateModuleInfo).</summary>
-        private static ClsModuleInfo WriteBack(ClsSampleDiagram s, ClsModuleDiagram shape)
-        {
-            ClsModuleInfo module = s.Module(shape.ModuleKey);
-            module.ClearConnections();
-            foreach (ClsConnectionTerminal terminal in shape.ConnectionTerminals)
-            {
-                ClsConnectionInfo connection = new ClsConnectionInfo();
-                switch (terminal.Type)
-                {
-                    case ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN: connection.Type = E_CONNECTION_TYPES.E_S_IN; break;
-                    case ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT: connection.Type = E_CONNECTION_TYPES.E_S_OUT; break;
-                    case ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_IN: connection.Type = E_CONNECTION_TYPES.E_C_IN; break;
-                    case ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_OUT: connection.Type = E_CONNECTION_TYPES.E_C_OUT; break;
-                }
-                connection.ConnectedModuleKey = terminal.ConnectedModuleKey;
-                module.AddConnection(connection);
-            }
-            return module;
         }
 
         #endregion

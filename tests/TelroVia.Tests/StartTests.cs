@@ -33,7 +33,7 @@ namespace TelroVia.Tests
             ClsDataController data = ClsTestEnvironment.Start();
             Assert.NotEqual("ID0000001", data.GetStrings("ID0000001"));
             Assert.True(data.SystemSettings.ProjectMaxCount > 0);
-            Assert.False(string.IsNullOrEmpty(ClsCommon.DatabaseVersion));
+            Assert.Equal("1.5.0", ClsCommon.DatabaseVersion); // D_VERSION_TBL through the Jet stand-in
 
             // A language folder without Strings.dat: the load fails (Program.cs then ends)
             Directory.CreateDirectory(Path.Combine(ClsTestEnvironment.Root, "Language", "0411"));
@@ -96,16 +96,6 @@ namespace TelroVia.Tests
             File.WriteAllText(path, "ID0000001\tTitle\nthis line has no tab\n");
             ClsDisplayStringModel model = new ClsDisplayStringModel(path);
             Assert.NotEqual(ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS, model.ReadFile().Result);
-        }
-
-        [Fact]
-        public void JetStandInRunsTheGivenVersionQuery()
-        {
-            ClsTestEnvironment.Start();
-            ClsProductsModel products = new ClsProductsModel(ClsDeviceUtils.GetProductsFilePath());
-            string version;
-            Assert.Equal(ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS, products.GetVersion(out version).Result);
-            Assert.Equal("1.5.0", version);
         }
     }
 }

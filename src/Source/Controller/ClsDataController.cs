@@ -574,16 +574,9 @@ namespace TelroVia.Source.Controller
         /// <returns>処理結果</returns>
         public ClsResult GetAmbientTemperatureList(out Dictionary<string, string> retList)
         {
-            retList = new Dictionary<string, string>();
             List<ClsAmbientTempTableInfo> list;
             ClsDataModelResult result = this.Products.GetAmbientTempTableList(out list);
-            if (result.Result == ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS && list != null)
-            {
-                foreach (int temp in list.Select(info => info.AmbientTemperature).Distinct().OrderBy(t => t))
-                {
-                    retList.Add(temp.ToString(), temp.ToString());
-                }
-            }
+            retList = ToTemperatureList(result, list?.Select(info => info.AmbientTemperature));
             return ToDbResult(result);
         }
 
@@ -594,16 +587,9 @@ namespace TelroVia.Source.Controller
         /// <returns>処理結果</returns>
         public ClsResult GetBusbarTtemperatureList(out Dictionary<string, string> retList)
         {
-            retList = new Dictionary<string, string>();
             List<ClsBusbarAmbientTempTableInfo> list;
             ClsDataModelResult result = this.Products.GetBusbarAmbientTempList(out list);
-            if (result.Result == ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS && list != null)
-            {
-                foreach (int temp in list.Select(info => info.AmbientTemp).Distinct().OrderBy(t => t))
-                {
-                    retList.Add(temp.ToString(), temp.ToString());
-                }
-            }
+            retList = ToTemperatureList(result, list?.Select(info => info.AmbientTemp));
             return ToDbResult(result);
         }
 
@@ -614,17 +600,26 @@ namespace TelroVia.Source.Controller
         /// <returns>処理結果</returns>
         public ClsResult GetBusductTemperatureList(out Dictionary<string, string> retList)
         {
-            retList = new Dictionary<string, string>();
             List<ClsBusductAmbientTempTableInfo> list;
             ClsDataModelResult result = this.Products.GetBusductAmbientTempList(out list);
-            if (result.Result == ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS && list != null)
+            retList = ToTemperatureList(result, list?.Select(info => info.AmbientTemp));
+            return ToDbResult(result);
+        }
+
+        /// <summary>
+        /// 温度の一覧(重複なし・昇順、キー・表示とも温度の文字列)を作る
+        /// </summary>
+        private static Dictionary<string, string> ToTemperatureList(ClsDataModelResult result, IEnumerable<int> temperatures)
+        {
+            Dictionary<string, string> retList = new Dictionary<string, string>();
+            if (result.Result == ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS && temperatures != null)
             {
-                foreach (int temp in list.Select(info => info.AmbientTemp).Distinct().OrderBy(t => t))
+                foreach (int temp in temperatures.Distinct().OrderBy(t => t))
                 {
                     retList.Add(temp.ToString(), temp.ToString());
                 }
             }
-            return ToDbResult(result);
+            return retList;
         }
 
         /// <summary>

@@ -58,7 +58,15 @@ namespace TelroVia.Source.View
         /// <param name="deviceKey">デバイスキー</param>
         /// <param name="shapeID">図形ID</param>
         public ClsBreakerDeviceDiagram(string deviceKey, string shapeID)
-            : base(E_DEVICE_TYPES.E_BREAKER, deviceKey, shapeID, C_DEVICE_WIDTH, C_HEIGHT)
+            : this(E_DEVICE_TYPES.E_BREAKER, deviceKey, shapeID, C_DEVICE_WIDTH, C_HEIGHT)
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ(派生クラス用)
+        /// </summary>
+        protected ClsBreakerDeviceDiagram(E_DEVICE_TYPES type, string deviceKey, string shapeID, float width, float height)
+            : base(type, deviceKey, shapeID, width, height)
         {
         }
 
@@ -67,22 +75,35 @@ namespace TelroVia.Source.View
         #region 描画
 
         /// <summary>
-        /// 遮断器の記号(中心線上の×印の四角)と協調遮断の印を描く。
+        /// 遮断器の記号(中心線上の×印の四角)と協調遮断の印(記号の左)を描く。
         /// </summary>
         protected override void DrawSymbol(Graphics graphics, Pen pen, Brush brush)
         {
+            base.DrawSymbol(graphics, pen, brush);
+            DrawCross(graphics, pen);
+            DrawBreakingMark(graphics, brush, new RectangleF(Width / 2f - 22f, Height / 2f - 7f, 12f, 14f));
+        }
+
+        /// <summary>
+        /// 中心の四角に×印を描く。
+        /// </summary>
+        protected void DrawCross(Graphics graphics, Pen pen)
+        {
             float cx = Width / 2f;
             float cy = Height / 2f;
-            DrawVerticalLine(graphics, pen, 0f, cy - 6f);
-            graphics.DrawRectangle(pen, cx - 6f, cy - 6f, 12f, 12f);
             graphics.DrawLine(pen, cx - 6f, cy - 6f, cx + 6f, cy + 6f);
             graphics.DrawLine(pen, cx - 6f, cy + 6f, cx + 6f, cy - 6f);
-            DrawVerticalLine(graphics, pen, cy + 6f, Height);
-            // 協調遮断の印(選択遮断: S、カスケード遮断: C)を記号の左に描く
+        }
+
+        /// <summary>
+        /// 協調遮断の印(選択遮断: S、カスケード遮断: C)を描く。
+        /// </summary>
+        protected void DrawBreakingMark(Graphics graphics, Brush brush, RectangleF bounds)
+        {
             string mark = (Selectived ? "S" : string.Empty) + (Cascaded ? "C" : string.Empty);
             if (mark.Length > 0)
             {
-                DrawCenteredText(graphics, mark, brush, new RectangleF(cx - 22f, cy - 7f, 12f, 14f));
+                DrawCenteredText(graphics, mark, brush, bounds);
             }
         }
 

@@ -1,12 +1,11 @@
 using System.Drawing;
-using DevExpress.Utils.Serializing;
 
 namespace TelroVia.Source.View
 {
     /// <summary>
-    /// カップリング描画クラス
+    /// カップリング描画クラス(遮断器の横置き)
     /// </summary>
-    public class ClsCouplingDeviceDiagram : ClsDeviceDiagram
+    public class ClsCouplingDeviceDiagram : ClsBreakerDeviceDiagram
     {
         #region 定数
 
@@ -19,32 +18,6 @@ namespace TelroVia.Source.View
         /// 幅(横置き)
         /// </summary>
         private const float C_WIDTH = 60f;
-
-        #endregion
-
-        #region プロパティ
-
-        /// <summary>
-        /// 選択遮断の表示
-        /// </summary>
-        [XtraSerializableProperty]
-        public bool Selectived
-        {
-            get { return mSelectived; }
-            set { mSelectived = value; Invalidate(); }
-        }
-        private bool mSelectived;
-
-        /// <summary>
-        /// カスケード遮断の表示
-        /// </summary>
-        [XtraSerializableProperty]
-        public bool Cascaded
-        {
-            get { return mCascaded; }
-            set { mCascaded = value; Invalidate(); }
-        }
-        private bool mCascaded;
 
         #endregion
 
@@ -80,18 +53,13 @@ namespace TelroVia.Source.View
             float cy = Height / 2f;
             graphics.DrawLine(pen, 0f, cy, cx - 6f, cy);
             graphics.DrawRectangle(pen, cx - 6f, cy - 6f, 12f, 12f);
-            graphics.DrawLine(pen, cx - 6f, cy - 6f, cx + 6f, cy + 6f);
-            graphics.DrawLine(pen, cx - 6f, cy + 6f, cx + 6f, cy - 6f);
+            DrawCross(graphics, pen);
             graphics.DrawLine(pen, cx + 6f, cy, Width, cy);
-            string mark = (Selectived ? "S" : string.Empty) + (Cascaded ? "C" : string.Empty);
-            if (mark.Length > 0)
-            {
-                DrawCenteredText(graphics, mark, brush, new RectangleF(cx - 10f, cy + 6f, 20f, 12f));
-            }
+            DrawBreakingMark(graphics, brush, new RectangleF(cx - 10f, cy + 6f, 20f, 12f));
         }
 
         /// <summary>
-        /// 横置きなので文字は記号の上に描く。
+        /// 横置きなので文字は記号の下に描く。
         /// </summary>
         protected override void DrawTexts(Graphics graphics, Brush brush)
         {

@@ -221,6 +221,21 @@ namespace TelroVia.Source.View
         }
 
         /// <summary>
+        /// ケーブルの記号(中心線と線の本数を表す斜線)を描く。
+        /// </summary>
+        protected void DrawCableSymbol(Graphics graphics, Pen pen, int count)
+        {
+            float cx = Width / 2f;
+            float cy = Height / 2f;
+            DrawVerticalLine(graphics, pen, 0f, Height);
+            for (int i = 0; i < count; i++)
+            {
+                float y = cy - (count - 1) * 2f + i * 4f;
+                graphics.DrawLine(pen, cx - 4f, y + 2f, cx + 4f, y - 2f);
+            }
+        }
+
+        /// <summary>
         /// 中心に文字を描く。
         /// </summary>
         protected static void DrawCenteredText(Graphics graphics, string text, Brush brush, RectangleF bounds)

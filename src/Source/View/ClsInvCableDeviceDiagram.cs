@@ -44,22 +44,7 @@ namespace TelroVia.Source.View
         /// </summary>
         protected override void DrawSymbol(Graphics graphics, Pen pen, Brush brush)
         {
-            DrawVerticalLine(graphics, pen, 0f, Height);
-            DrawTicks(graphics, pen, 3);
-        }
-
-        /// <summary>
-        /// 線の本数を表す斜線を描く。
-        /// </summary>
-        private void DrawTicks(Graphics graphics, Pen pen, int count)
-        {
-            float cx = Width / 2f;
-            float cy = Height / 2f;
-            for (int i = 0; i < count; i++)
-            {
-                float y = cy - (count - 1) * 2f + i * 4f;
-                graphics.DrawLine(pen, cx - 4f, y + 2f, cx + 4f, y - 2f);
-            }
+            DrawCableSymbol(graphics, pen, 3);
         }
 
         #endregion

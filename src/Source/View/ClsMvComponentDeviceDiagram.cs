@@ -44,12 +44,8 @@ namespace TelroVia.Source.View
         /// </summary>
         protected override void DrawSymbol(Graphics graphics, Pen pen, Brush brush)
         {
-            float cx = Width / 2f;
-            float cy = Height / 2f;
-            DrawVerticalLine(graphics, pen, 0f, cy - 6f);
-            graphics.DrawRectangle(pen, cx - 6f, cy - 6f, 12f, 12f);
-            graphics.FillRectangle(brush, cx - 3f, cy - 3f, 6f, 6f);
-            DrawVerticalLine(graphics, pen, cy + 6f, Height);
+            base.DrawSymbol(graphics, pen, brush);
+            graphics.FillRectangle(brush, Width / 2f - 3f, Height / 2f - 3f, 6f, 6f);
         }
 
         #endregion

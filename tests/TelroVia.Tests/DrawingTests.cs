@@ -73,6 +73,9 @@ namespace TelroVia.Tests
             Assert.Equal("722", s.Value(supply, E_DEVICE_TYPES.E_TRANSFORMER, "RATEDCURRENTOFSECONDARY"));
             Assert.Equal("41", s.Value(motor, E_DEVICE_TYPES.E_MOTOR, "LOADCURRENT"));
             Assert.False(s.Ribbon.IsCalculated());
+            // the canvas text of the changed devices follows (INFORMATION_DISP:REFRESH)
+            Assert.Contains("500", s.Device(supply, E_DEVICE_TYPES.E_TRANSFORMER).DispValue);
+            Assert.Contains("22", s.Device(motor, E_DEVICE_TYPES.E_MOTOR).DispValue);
             // the panel shows the selected device's new values
             Assert.Equal("41", s.Properties.GetAllProperties().Single(r => r.MainID == "LOADCURRENT").Value);
         }

@@ -5,9 +5,9 @@
 // columns of its GridView; cell values are read from and written back to the row objects' properties named by
 // FieldName. With no columns, binding creates one column per public property in declaration order. The view raises
 // CustomRowCellEdit to pick each cell's editor (combo for ComboBox/ImageComboBox/LookUpEdit, check box for
-// CheckEdit, link for HyperLinkEdit, picture for images, text otherwise), CellValueChanging/CellValueChanged when an
-// edit is committed, RowCellClick, ColumnHeaderClick, ColumnWidthChanged and PopupMenuShowing. Appearance and most
-// options are cosmetic and only stored.
+// CheckEdit, link for HyperLinkEdit, picture for images, a button for button-only editors, text otherwise),
+// CellValueChanging/CellValueChanged when an edit is committed, RowCellClick, ColumnHeaderClick, ColumnWidthChanged
+// and PopupMenuShowing. Appearance and most options are cosmetic and only stored.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1232,6 +1232,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 cellValue = value;
                 return new DataGridViewImageCell();
+            }
+            // 文字を隠したボタンだけのエディタ(グラフ設定の▲▼ボタン)は、押せるボタンの形で出す(押下は RowCellClick)
+            RepositoryItemButtonEdit buttonOnly = editor as RepositoryItemButtonEdit;
+            if (buttonOnly != null && buttonOnly.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor
+                && buttonOnly.Buttons.Count > 0)
+            {
+                cellValue = null;
+                return new DataGridViewButtonCell();
             }
             if (editor is RepositoryItemColorEdit && value is int)
             {

@@ -58,7 +58,7 @@ namespace TelroVia.Source.View
 
         #region const Field
         /// <summary>フォーカス背景色</summary>
-        private static Color E_FOCUS_COLOR = Color.Transparent;
+        private static Color E_FOCUS_COLOR = Color.FromArgb(128, Color.Orange);
         /// <summary>フォーカスに使用する線のダッシュスタイル</summary>
         private static DevExpress.XtraCharts.DashStyle E_FOCUS_STYLE = DevExpress.XtraCharts.DashStyle.Solid;
         #endregion

@@ -32,6 +32,7 @@ namespace TelroVia.Tests
                         CopyFolder(Path.Combine(source, folder), Path.Combine(mRoot, folder));
                     }
                     Directory.SetCurrentDirectory(mRoot);
+                    AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(mRoot, true); } catch (IOException) { } };
                     ClsCommon.Lcid = "0409";
                     ClsDataController controller = ClsDataController.GetInstance();
                     controller.LoadSystemInfo().Wait();

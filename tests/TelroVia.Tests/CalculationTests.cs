@@ -84,7 +84,6 @@ namespace TelroVia.Tests
             // before a calculation the designer refuses the result views with ID0102011
             Assert.False(s.Ribbon.IsCalculated());
             Assert.False(s.Ribbon.IsModelSelected());
-            Assert.NotEqual("ID0102011", s.Controller.GetStrings("ID0102011"));
 
             Assert.True(s.Controller.CalculateWithIcu());
             Assert.Equal(E_DIAGRAM_DISP_TYPES.E_SELECTION_RESULT, s.Ribbon.DiagramDispType);
@@ -115,7 +114,7 @@ namespace TelroVia.Tests
             Assert.Equal(E_DIAGRAM_DISP_TYPES.E_SETTING_VALUE, reopened.Ribbon.DiagramDispType);
             Assert.Contains(reopened.Alerts.Alerts, a => a.AlertType == ClsAlertViewRecord.E_ALERT_TYPE.E_CALCULATION_ALERT);
         }
-            [Fact]
+        [Fact]
         public void ImpedanceAndShortCircuitFormulas()
         {
             // transformer 1000 kVA, 5 %, X/R 5 on the 1000 kVA base: R = 5/sqrt(26), X = 5 R

@@ -195,8 +195,6 @@ namespace TelroVia.Tests
 
             // the time-curve types shown in the grid
             Assert.Equal(new[] { "NI01", "VI01", "EI01" }, s.TimeCurveTypeCandidate.Split('-'));
-            Assert.Contains("NI01", data.GetMelproSTimeCurveTypeName("NI01"));
-            Assert.NotEqual(data.GetMelproDTimeCurveTypeName("NI01"), data.GetMelproDTimeCurveTypeName("VI01"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using TelroVia.Source.Controller;
@@ -57,6 +58,17 @@ namespace TelroVia.Tests
             string name = ClsTestEnvironment.NewName("TelroViaInstance");
             Assert.True(ClsDeviceUtils.CheckDuplicatin(name));
             Assert.False(ClsDeviceUtils.CheckDuplicatin(name));
+
+            // another process cannot take the same lock (Mono's named mutex is not seen there)
+            ProcessStartInfo other = new ProcessStartInfo("python3",
+                "-c \"import fcntl,sys; fcntl.lockf(open(sys.argv[1], 'a'), fcntl.LOCK_EX | fcntl.LOCK_NB)\" \"" + Path.Combine(Path.GetTempPath(), name + ".lock") + "\"");
+            other.UseShellExecute = false;
+            other.RedirectStandardError = true;
+            using (Process process = Process.Start(other))
+            {
+                process.WaitForExit();
+                Assert.NotEqual(0, process.ExitCode);
+            }
         }
 
         [Fact]

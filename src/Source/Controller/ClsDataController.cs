@@ -286,7 +286,7 @@ namespace TelroVia.Source.Controller
         /// <param name="partsParameter">部品パラメタ定義</param>
         /// <returns>処理結果</returns>
         /// <remarks>
-        /// 定義ファイル名は機器ID（例：BREAKER）。サブ種別付きのファイル（例：LV_CABLE_INPUT）があればそちらを優先する。
+        /// 定義ファイル名は機器ID（例：BREAKER）。サブ種別は定義ファイルの選択に使わない。
         /// </remarks>
         public ClsResult GetPartsParameter(E_DEVICE_TYPES type, string subType, out ClsPartsParameterModel partsParameter)
         {
@@ -962,35 +962,20 @@ namespace TelroVia.Source.Controller
 
             ClsProjectModel model = new ClsProjectModel(info.Name);
             model.ProjectInfo = info;
-            ClsDataModelResult result;
-            if (!Directory.Exists(ClsDeviceUtils.GetProjectPath(info.Name)))
+            ClsDataModelResult result = model.SaveProjectInfo();
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
-                // フォルダが失われている場合は作成して保存する
-                result = model.SaveProjectWithDiagram();
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
-                {
-                    retVal.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_WRITE_PROJECT_FILE;
-                    retVal.Message = result.Message;
-                    return retVal;
-                }
+                retVal.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_WRITE_PROJECT_FILE;
+                retVal.Message = result.Message;
+                return retVal;
             }
-            else
-            {
-                result = model.SaveProjectInfo();
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
-                {
-                    retVal.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_WRITE_PROJECT_FILE;
-                    retVal.Message = result.Message;
-                    return retVal;
-                }
 
-                result = model.SaveDiagram();
-                if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
-                {
-                    retVal.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_WRITE_OF_DIAGRAM_FILE;
-                    retVal.Message = result.Message;
-                    return retVal;
-                }
+            result = model.SaveDiagram();
+            if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
+            {
+                retVal.Result = ClsResult.E_RESULT_CODE.E_RESULT_FAILED_TO_WRITE_OF_DIAGRAM_FILE;
+                retVal.Message = result.Message;
+                return retVal;
             }
 
             // 一覧の記録を更新（無ければ追加）
@@ -1630,24 +1615,24 @@ namespace TelroVia.Source.Controller
         /// </summary>
         /// <param name="timeCurveType">時間特性コード</param>
         /// <returns>表示名（例：「NI01 (Normal inverse)」）。種別が不明な場合はコードのまま</returns>
-        private static string GetTimeCurveTypeName(string timeCurveType)
+        private string GetTimeCurveTypeName(string timeCurveType)
         {
             if (string.IsNullOrEmpty(timeCurveType) || timeCurveType.Length < 2)
             {
                 return timeCurveType;
             }
 
-            string kind;
+            string id;
             switch (timeCurveType.Substring(0, 2).ToUpperInvariant())
             {
-                case "NI": kind = "Normal inverse"; break;
-                case "VI": kind = "Very inverse"; break;
-                case "EI": kind = "Extremely inverse"; break;
-                case "LI": kind = "Long-time inverse"; break;
-                case "DT": kind = "Definite time"; break;
+                case "NI": id = "ID0102101"; break;
+                case "VI": id = "ID0102102"; break;
+                case "EI": id = "ID0102103"; break;
+                case "LI": id = "ID0102104"; break;
+                case "DT": id = "ID0102105"; break;
                 default: return timeCurveType;
             }
-            return string.Format("{0} ({1})", timeCurveType, kind);
+            return string.Format("{0} ({1})", timeCurveType, this.GetStrings(id));
         }
 
         #endregion

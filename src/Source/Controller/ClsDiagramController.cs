@@ -768,7 +768,7 @@ namespace TelroVia.Source.Controller {
 			foreach (ClsPartsParameterInfo parameterInfo in parameterList) {
 				//パラメータ定義一覧から該当データを取得
 				ClsPartsParamDefInfo targetParam;
-				// Typed parameters match on Id and SubId only. E_NONE parameters must also match
+				// Typed parameters match on Id and SubId only. Combo (choice) parameters must also match
 				// the current value, because each choice has its own definition entry.
 				if (parameterInfo.Type != E_CONTROL_TYPE.E_TYPE_COMBO) {
 					targetParam = paramConfList.Find(s => s.Id == parameterInfo.Id && s.SubId == parameterInfo.SubId);
@@ -790,7 +790,7 @@ namespace TelroVia.Source.Controller {
 							// again, so the last matching interlock wins.
 							parameterList[index].SubId = targetItem.SubId;
 							if (parameterList[index].Type != E_CONTROL_TYPE.E_TYPE_COMBO) {
-								// Typed parameters take DefaultValue directly. E_NONE (choice)
+								// Typed parameters take DefaultValue directly. Combo (choice)
 								// parameters take the candidate at Defaultidx, so Defaultidx must
 								// be within Candidates.
 								parameterList[index].Value = option.DefaultValue;

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using DevExpress.Utils;
 using TelroVia.Source.Controller;
 using TelroVia.Source.Models.ViewModel;
 using TelroVia.Source.View;
@@ -10,20 +13,26 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Test helper: a designer session without the window. It joins the program's classes as
-    /// FrmDiagramDesigner does (one ClsDiagramController on fresh view models, LoadProjectData on a
-    /// project saved as FrmProjectEdit saves a new one), creates modules from the controller's
-    /// stationery (FrmDiagramDesigner.CreateModule) and connects them through the canvas classes'
-    /// terminals, writing the connections back in terminal order (FrmDiagramDesigner.ConnectModules /
-    /// UpdateModuleInfo). <see cref="Create"/> builds the sample diagram:
+    /// Test helper: a designer session without showing the window. It creates the designer form
+    /// (FrmDiagramDesigner) and works with the form's own controller and view models; the project is
+    /// loaded as the form's Load does (LoadProjectData on a project saved as FrmProjectEdit saves a new
+    /// one). Modules are made by the form's CreateModuleDiagram from the controller's stationery and put
+    /// on its canvas (as FrmDiagramDesigner.CreateModule); a connection is made by dropping the lower
+    /// module so that its terminal meets the upper module's and running the form's ConnectModules,
+    /// which writes the connections back through the form's UpdateModuleInfo.
+    /// <see cref="Create"/> builds the sample diagram:
     /// MV supply (source, transformer, main breaker) -> busbar -> motor, general load and an LV cable
     /// feeder -> sub busbar -> sub general load.
     /// </summary>
-    public class ClsSampleDiagram
+    public class ClsSampleDiagram : IDisposable
     {
         #region fields
 
-        private readonly Dictionary<string, ClsModuleDiagram> mCanvas = new Dictionary<string, ClsModuleDiagram>();
+        /// <summary>The designer form whose controller, view models and canvas the sample uses (never shown).</summary>
+        private FrmDiagramDesigner mForm;
+
+        /// <summary>Modules put on the canvas so far (each new one gets its own place).</summary>
+        private int mPlacedCount;
 
         #endregion
 
@@ -90,27 +99,32 @@ namespace TelroVia.Tests
             ClsTestEnvironment.Start();
             ClsSampleDiagram sample = new ClsSampleDiagram();
             sample.ProjectName = projectName;
-            sample.Ribbon = new ClsRibbonViewModel();
-            sample.Diagram = new ClsDiagramViewModel();
-            sample.Properties = new ClsPartsParameterViewModel();
-            sample.Alerts = new ClsAlertViewModel();
-            sample.Charts = new ClsChartViewModel();
-            sample.Controller = new ClsDiagramController(sample.Ribbon, sample.Diagram, sample.Properties, sample.Alerts, sample.Charts);
+            sample.mForm = new FrmDiagramDesigner(projectName);
+            sample.Ribbon = sample.FormField<ClsRibbonViewModel>("mRibbonViewModel");
+            sample.Diagram = sample.FormField<ClsDiagramViewModel>("mDiagramViewModel");
+            sample.Properties = sample.FormField<ClsPartsParameterViewModel>("mPropertiesViewModel");
+            sample.Alerts = sample.FormField<ClsAlertViewModel>("mAlertViewModel");
+            sample.Charts = sample.FormField<ClsChartViewModel>("mChartViewModel");
+            sample.Controller = sample.FormField<ClsDiagramController>("mController");
+            // FrmDiagramDesigner's Load: the form's controller loads the project
             ClsResult result = sample.Controller.LoadProjectData(projectName);
             Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, result.Result);
+            // the loaded modules on the canvas, their terminals restored from the connections by the form
             foreach (ClsModuleInfo module in sample.Diagram.ModuleInfoList)
             {
-                sample.mCanvas[module.ModuleKey] = CreateModuleDiagram(module);
+                sample.Place(sample.FormCall<ClsModuleDiagram>("CreateModuleDiagram", module));
             }
             return sample;
         }
 
         /// <summary>
-        /// Opens this (saved) project again in a new controller, keeping the module keys.
+        /// Opens this (saved) project again in a new designer form, keeping the module keys; this
+        /// sample's form is disposed (its controller and view models can still be read).
         /// </summary>
         public ClsSampleDiagram Reopen()
         {
             ClsSampleDiagram other = Open(ProjectName);
+            Dispose();
             other.Supply = Supply;
             other.Busbar = Busbar;
             other.Motor = Motor;
@@ -151,27 +165,32 @@ namespace TelroVia.Tests
         #region building
 
         /// <summary>
-        /// Adds a module from the controller's stationery, as the toolbox does; returns its key.
+        /// Adds a module from the controller's stationery, as the toolbox does
+        /// (FrmDiagramDesigner.CreateModule: the form's module diagram, the module to the controller,
+        /// the diagram onto the canvas); returns its key.
         /// </summary>
         public string AddModule(E_MODULE_TYPES type, string subType = "")
         {
             ClsModuleInfo moduleInfo = Diagram.GetModuleInfoStationery(type, subType);
             Assert.NotNull(moduleInfo);
-            mCanvas[moduleInfo.ModuleKey] = CreateModuleDiagram(moduleInfo);
+            ClsModuleDiagram item = FormCall<ClsModuleDiagram>("CreateModuleDiagram", moduleInfo);
+            Assert.NotNull(item);
             Controller.AddModuleInfo(moduleInfo);
+            Place(item);
             return moduleInfo.ModuleKey;
         }
 
         /// <summary>
         /// Connects the first free terminal of <paramref name="upperKey"/> that one of
-        /// <paramref name="lowerKey"/>'s terminals accepts (the canvas classes decide, as when a module
-        /// is dropped onto another), then writes both modules' connections back to the controller.
+        /// <paramref name="lowerKey"/>'s terminals accepts (the canvas classes decide): the lower
+        /// module is dropped so that the two terminals meet and the form's ConnectModules joins them
+        /// and writes both modules' connections back (FrmDiagramDesigner.UpdateModuleInfo).
         /// Upper = the module nearer the supply; a busbar offers its outgoing terminals first.
         /// </summary>
         public void Connect(string upperKey, string lowerKey)
         {
-            ClsModuleDiagram upper = mCanvas[upperKey];
-            ClsModuleDiagram lower = mCanvas[lowerKey];
+            ClsModuleDiagram upper = Canvas(upperKey);
+            ClsModuleDiagram lower = Canvas(lowerKey);
             // the lower module's incoming terminal (MODULE_IN) or a busbar's terminal
             foreach (ClsConnectionTerminal lowerTerminal in lower.ConnectionTerminals.Where(t => string.IsNullOrEmpty(t.ConnectedModuleKey)))
             {
@@ -185,13 +204,39 @@ namespace TelroVia.Tests
                     .FirstOrDefault();
                 if (upperTerminal != null)
                 {
-                    upperTerminal.ConnectedModuleKey = lowerKey;
-                    lowerTerminal.ConnectedModuleKey = upperKey;
-                    WriteBack(upper, lower);
+                    int connectedBefore = ConnectedTerminalCount();
+                    lower.Position = new PointFloat(upper.Position.X + upperTerminal.X - lowerTerminal.X, upper.Position.Y + upperTerminal.Y - lowerTerminal.Y);
+                    FormCall<object>("ConnectModules", new List<ClsModuleDiagram> { lower });
+                    // exactly this pair was joined
+                    Assert.Equal(lowerKey, upperTerminal.ConnectedModuleKey);
+                    Assert.Equal(upperKey, lowerTerminal.ConnectedModuleKey);
+                    Assert.Equal(connectedBefore + 2, ConnectedTerminalCount());
                     return;
                 }
             }
             Assert.Fail("no connectable terminals between " + upper.ModuleType + " and " + lower.ModuleType);
+        }
+
+        /// <summary>
+        /// Moves a module away from the others, as a drag does: the form cuts its connections to
+        /// modules outside the moved one and writes them back (FrmDiagramDesigner.DisconnectModuleAtNonMember).
+        /// </summary>
+        public void MoveAway(string moduleKey)
+        {
+            ClsModuleDiagram module = Canvas(moduleKey);
+            module.Position = new PointFloat(3000f * mPlacedCount, -3000f);
+            mPlacedCount++;
+            FormCall<object>("DisconnectModuleAtNonMember", new List<ClsModuleDiagram> { module });
+        }
+
+        /// <summary>
+        /// Deletes a module as the Delete key does on the one selected module
+        /// (FrmDiagramDesigner.SelectModule, RemoveSelectItem).
+        /// </summary>
+        public void Delete(string moduleKey)
+        {
+            FormCall<bool>("SelectModule", Canvas(moduleKey));
+            FormCall<object>("RemoveSelectItem");
         }
 
         /// <summary>
@@ -245,57 +290,62 @@ namespace TelroVia.Tests
 
         #endregion
 
-        #region private
+        #region IDisposable
 
-        /// <summary>FrmDiagramDesigner.CreateModuleDiagram without the canvas (terminals only).</summary>
-        private static ClsModuleDiagram CreateModuleDiagram(ClsModuleInfo moduleInfo)
+        /// <summary>Disposes the designer form.</summary>
+        public void Dispose()
         {
-            List<ClsDeviceDiagram> devices = new List<ClsDeviceDiagram>();
-            ClsModuleDiagram result;
-            switch (moduleInfo.Type)
+            if (mForm != null)
             {
-                case E_MODULE_TYPES.E_CONDUCTOR: result = new ClsConductorDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_COUPLING: result = new ClsCouplingDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_MV_SUPPLY: result = new ClsMvSupplyDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_GENERATOR: result = new ClsGeneratorDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_CAPACITOR_BANK: result = new ClsCapacitorBankDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_LV_TRANSFORMER: result = new ClsLVTransformerDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_FEEDER: result = new ClsFeederDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_MOTOR: result = new ClsMoterDiagram(moduleInfo.ModuleKey, devices); break;
-                case E_MODULE_TYPES.E_GENERAL_LOAD: result = new ClsGeneralLoadDiagram(moduleInfo.ModuleKey, devices); break;
-                default: result = new ClsModuleDiagram(moduleInfo.ModuleKey, E_MODULE_TYPES.E_NONE); break;
+                mForm.Dispose();
+                mForm = null;
             }
-            for (int i = 0; i < moduleInfo.Connections.Count && i < result.ConnectionTerminals.Count; i++)
-            {
-                result.ConnectionTerminals[i].ConnectedModuleKey = moduleInfo.Connections[i].ConnectedModuleKey;
-            }
-            return result;
         }
 
-        /// <summary>FrmDiagramDesigner.UpdateModuleInfo(List&lt;ClsModuleDiagram&gt;).</summary>
-        private void WriteBack(params ClsModuleDiagram[] modules)
+        #endregion
+
+        #region private
+
+        /// <summary>Puts a module diagram on the form's canvas (FrmDiagramDesigner.RegisterItemOnDiagram), each in its own place.</summary>
+        private void Place(ClsModuleDiagram item)
         {
-            List<ClsModuleInfo> updateModules = new List<ClsModuleInfo>();
-            foreach (ClsModuleDiagram module in modules)
+            Assert.NotNull(item);
+            FormCall<object>("RegisterItemOnDiagram", item);
+            item.Position = new PointFloat(3000f * mPlacedCount, -3000f);
+            mPlacedCount++;
+        }
+
+        /// <summary>The module diagram on the form's canvas (FrmDiagramDesigner.GetModuleDiagramOnCanvas).</summary>
+        private ClsModuleDiagram Canvas(string moduleKey)
+        {
+            ClsModuleDiagram module = FormCall<ClsModuleDiagram>("GetModuleDiagramOnCanvas", moduleKey);
+            Assert.NotNull(module);
+            return module;
+        }
+
+        private int ConnectedTerminalCount()
+        {
+            return FormCall<List<ClsModuleDiagram>>("GetAllModuleDiagramsOnCanvas").Sum(m => m.GetConnectCount());
+        }
+
+        private T FormField<T>(string name)
+        {
+            return (T)typeof(FrmDiagramDesigner).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm);
+        }
+
+        /// <summary>Calls a private method of the designer form.</summary>
+        private T FormCall<T>(string name, params object[] args)
+        {
+            MethodInfo method = typeof(FrmDiagramDesigner).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            try
             {
-                ClsModuleInfo moduleInfo = Module(module.ModuleKey);
-                moduleInfo.ClearConnections();
-                foreach (ClsConnectionTerminal terminal in module.ConnectionTerminals)
-                {
-                    ClsConnectionInfo connection = new ClsConnectionInfo();
-                    switch (terminal.Type)
-                    {
-                        case ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_IN: connection.Type = E_CONNECTION_TYPES.E_S_IN; break;
-                        case ClsConnectionTerminal.E_TERMINAL_TYPE.E_MODULE_OUT: connection.Type = E_CONNECTION_TYPES.E_S_OUT; break;
-                        case ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_IN: connection.Type = E_CONNECTION_TYPES.E_C_IN; break;
-                        case ClsConnectionTerminal.E_TERMINAL_TYPE.E_CONNECTOR_OUT: connection.Type = E_CONNECTION_TYPES.E_C_OUT; break;
-                    }
-                    connection.ConnectedModuleKey = terminal.ConnectedModuleKey;
-                    moduleInfo.AddConnection(connection);
-                }
-                updateModules.Add(moduleInfo);
+                return (T)method.Invoke(mForm, args);
             }
-            Controller.UpdateModuleInfo(updateModules);
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
         }
 
         #endregion

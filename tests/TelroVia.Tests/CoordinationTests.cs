@@ -119,22 +119,11 @@ namespace TelroVia.Tests
             Assert.Equal(Breaker(r, r.Supply).DeviceKey, Breaker(r, r.Motor).CascadeMainBreakerDeviceKey);
 
             // moved away: the general load is cut from the busbar and both modules' connections are
-            // written back anew (FrmDiagramDesigner.DisconnectModuleAtNonMember / UpdateModuleInfo)
-            List<ClsModuleInfo> cut = new List<ClsModuleInfo> { r.Module(r.Busbar), r.Module(r.GeneralLoad) };
-            foreach (ClsModuleInfo module in cut)
-            {
-                List<ClsConnectionInfo> connections = module.Connections.ToList();
-                module.ClearConnections();
-                foreach (ClsConnectionInfo connection in connections)
-                {
-                    bool isCut = connection.ConnectedModuleKey == r.Busbar || connection.ConnectedModuleKey == r.GeneralLoad;
-                    module.AddConnection(new ClsConnectionInfo() { Type = connection.Type, ConnectedModuleKey = isCut ? string.Empty : connection.ConnectedModuleKey });
-                }
-            }
-            r.Controller.UpdateModuleInfo(cut);
-            // deleted: the motor (FrmDiagramDesigner's delete: RemoveModuleInfo, then the update)
-            r.Controller.RemoveModuleInfo(r.Motor);
+            // written back anew (the designer's DisconnectModuleAtNonMember / UpdateModuleInfo)
+            r.MoveAway(r.GeneralLoad);
             r.Controller.UpdateCombinationBreaking();
+            // deleted: the motor (the designer's Delete: the module's connections cut, RemoveModuleInfo, then the update)
+            r.Delete(r.Motor);
 
             Assert.False(Breaker(r, r.GeneralLoad).IsSelectiveBreaking);
             Assert.Equal(new[] { feederBreaker }, Breaker(r, r.Supply).SelectiveBranchBreakerDeviceKeys);

@@ -111,9 +111,11 @@ namespace TelroVia.Tests
         [Fact]
         public void ElectronicCurveFollowsTheShippedSettingsWithItsBand()
         {
-            // TB400 / WM with its shipped initial settings: In 400 A, IL 1 (pickup factors 1.05 / 1.125 / 1.2),
-            // TL 12 s, Isd 6, Tsd 0.1 s (I2t off), Ii 12, 0.02 s maximum interruption time
-            ClsCurveGeneratorWM generator = new ClsCurveGeneratorWM(WmParams("400"));
+            // the sample's main breaker TB630 / WM with its shipped initial settings: In 400 A, IL 1 (pickup
+            // factors 1.05 / 1.125 / 1.2), TL 12 s, Isd 6, Tsd 0.1 s (I2t off), Ii 12, 0.02 s maximum interruption time
+            ClsSampleDiagram sample = SelectedSample();
+            ClsCurveGenerator generator = CurveGenerator(sample, (ClsBreakerInfo)sample.Device(sample.Supply, E_DEVICE_TYPES.E_BREAKER));
+            Assert.IsType<ClsCurveGeneratorWM>(generator);
             List<ClsPoint> center = generator.GetCenterData();
             List<ClsPoint> lower = generator.GetLowerData();
             List<ClsPoint> upper = generator.GetUpperData();
@@ -240,27 +242,27 @@ namespace TelroVia.Tests
             };
         }
 
-        /// <summary>TB400 / WM curve parameters as ClsDiagramController.CreateCurvesParams fills them from the shipped row.</summary>
-        private static ClsCurveParamWM WmParams(string In)
+        /// <summary>
+        /// The curve generator the controller makes for a breaker, by the steps CreateChart takes
+        /// (ClsDiagramController.GetBreakerKind, GetCurveParameterDefine, InitialChartParameter with the
+        /// shipped initial settings, CreateCurveGenerator; private, so by reflection).
+        /// </summary>
+        private static ClsCurveGenerator CurveGenerator(ClsSampleDiagram sample, ClsBreakerInfo breaker)
         {
-            ClsCurveParameterInfo info;
-            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, ClsTestEnvironment.Start().GetCurveParam("TB400", "WM", out info).Result);
-            return new ClsCurveParamWM
-            {
-                In = In, IL = info.LongtermCurrentILInitial,
-                ILMidFactor = (decimal)info.LongtermCurrentILCenterAccuracy, ILMinFactor = (decimal)info.LongtermCurrentILMinAccuracy, ILMaxFactor = (decimal)info.LongtermCurrentILMaxAccuracy,
-                TL = info.LonglimitTimeTLInitial,
-                TLMidFactor = (decimal)info.LonglimitTimeTLCenterAccuracy, TLMinFactor = (decimal)info.LonglimitTimeTLMinAccuracy, TLMaxFactor = (decimal)info.LonglimitTimeTLMaxAccuracy,
-                Isd = info.ShorttimeCurrentISDInitial,
-                IsdMidFactor = (decimal)info.ShorttimeCurrentISDCenterAccuracy, IsdMinFactor = (decimal)info.ShorttimeCurrentISDMinAccuracy, IsdMaxFactor = (decimal)info.ShorttimeCurrentISDMaxAccuracy,
-                Tsd = info.ShorttimelimitTSDInitial,
-                TsdMidFactor = (decimal)info.ShorttimelimitTSDCenterAccuracy, TsdMinFactor = (decimal)info.ShorttimelimitTSDMinAccuracy, TsdMaxFactor = (decimal)info.ShorttimelimitTSDMaxAccuracy,
-                Ii = info.InstantaneousCurrentIiInitial,
-                IiMidFactor = (decimal)info.InstantaneousCurrentIiCenterAccuracy, IiMinFactor = (decimal)info.InstantaneousCurrentIiMinAccuracy, IiMaxFactor = (decimal)info.InstantaneousCurrentIiMaxAccuracy,
-                MaxInstTime = (decimal)info.MaxInterruptionTime,
-                I2T = info.InitialValueOfI2TSetting.ToString(), InstMcr = info.INSTMCRInitial.ToString(),
-                BreakingCapacity = 50000,
-            };
+            ClsProject project = (ClsProject)typeof(ClsDiagramController).GetField("mNewProjectInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sample.Controller);
+            object[] kind = { breaker, project.DiagramSetting.ModelSelectionType, null };
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, ControllerCall(sample, "GetBreakerKind", kind).Result);
+            object[] define = { breaker, kind[2], null };
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, ControllerCall(sample, "GetCurveParameterDefine", define).Result);
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, ControllerCall(sample, "InitialChartParameter", define).Result);
+            object[] create = { breaker, kind[2], define[2], null };
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, ControllerCall(sample, "CreateCurveGenerator", create).Result);
+            return (ClsCurveGenerator)create[3];
+        }
+
+        private static ClsResult ControllerCall(ClsSampleDiagram sample, string name, object[] args)
+        {
+            return (ClsResult)typeof(ClsDiagramController).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sample.Controller, args);
         }
 
         /// <summary>The designer's check of a typed chart value (FrmDiagramDesigner.ChangeChartPropertyValue).</summary>

@@ -5,12 +5,133 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
+    /// <summary>
+    /// 構成の変更で表示を作り直すコントロール(リボンとアコーディオンの共通部分)。初期化中は作り直しを
+    /// 後回しにし、ハンドル作成後はメッセージループで(クリック処理中のボタンを破棄しないように)、
+    /// 作成前はその場で作り直す。
+    /// </summary>
+    public abstract class RebuildingControl : Control, ISupportInitialize
+    {
+        private bool mRebuildPending;
+        private bool mInitializing;
+
+        public void BeginInit()
+        {
+            mInitializing = true;
+        }
+
+        public void EndInit()
+        {
+            mInitializing = false;
+            RequestRebuild();
+        }
+
+        /// <summary>構成が変わった。</summary>
+        internal void RequestRebuild()
+        {
+            if (mInitializing)
+            {
+                mRebuildPending = true;
+                return;
+            }
+            if (IsHandleCreated)
+            {
+                if (!mRebuildPending)
+                {
+                    mRebuildPending = true;
+                    BeginInvoke(new Action(RebuildNow));
+                }
+            }
+            else
+            {
+                RebuildNow();
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            RebuildNow();
+        }
+
+        private void RebuildNow()
+        {
+            mRebuildPending = false;
+            if (!IsDisposed)
+            {
+                Rebuild();
+            }
+        }
+
+        /// <summary>表示を作り直す。</summary>
+        protected abstract void Rebuild();
+    }
+
+    /// <summary>
+    /// 追加・置換・削除・全削除を所有者へ知らせる一覧(リボン、アコーディオン、チャートの各コレクションの共通部分)。
+    /// </summary>
+    public class NotifyingCollection<T> : Collection<T>
+    {
+        private readonly Action<T> mAdded;
+        private readonly Action mChanged;
+
+        /// <param name="added">追加された要素へ所有者を設定する処理(不要なら null)</param>
+        /// <param name="changed">内容が変わったときの処理</param>
+        internal NotifyingCollection(Action<T> added, Action changed)
+        {
+            mAdded = added;
+            mChanged = changed;
+        }
+
+        /// <summary>まとめて追加する。</summary>
+        public void AddRange(T[] items)
+        {
+            foreach (T item in items)
+            {
+                Add(item);
+            }
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            if (mAdded != null)
+            {
+                mAdded(item);
+            }
+            mChanged();
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            base.SetItem(index, item);
+            if (mAdded != null)
+            {
+                mAdded(item);
+            }
+            mChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            mChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            mChanged();
+        }
+    }
+
     #region 列挙型
 
     /// <summary>三状態の真偽値(既定/真/偽)。外観オプションで使われる。</summary>

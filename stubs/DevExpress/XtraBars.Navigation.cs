@@ -5,7 +5,6 @@
 // templates and styles are cosmetic and only stored.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -52,40 +51,10 @@ namespace DevExpress.XtraBars.Navigation
     #region 要素
 
     /// <summary>要素の一覧。変更は所有するアコーディオンの表示へ反映される。</summary>
-    public class AccordionControlElementCollection : Collection<AccordionControlElement>
+    public class AccordionControlElementCollection : NotifyingCollection<AccordionControlElement>
     {
-        private readonly Action mChanged;
-
-        internal AccordionControlElementCollection(Action changed)
+        internal AccordionControlElementCollection(Action changed) : base(null, changed)
         {
-            mChanged = changed;
-        }
-
-        /// <summary>まとめて追加する。</summary>
-        public void AddRange(AccordionControlElement[] elements)
-        {
-            foreach (AccordionControlElement element in elements)
-            {
-                Add(element);
-            }
-        }
-
-        protected override void InsertItem(int index, AccordionControlElement item)
-        {
-            base.InsertItem(index, item);
-            mChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            mChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            mChanged();
         }
     }
 
@@ -158,7 +127,7 @@ namespace DevExpress.XtraBars.Navigation
     /// <summary>
     /// アコーディオン。要素を上から順に並べ、グループは見出し、項目は字下げしたボタンで表示する。
     /// </summary>
-    public class AccordionControl : Control, ISupportInitialize
+    public class AccordionControl : RebuildingControl
     {
         private const int C_ENTRY_HEIGHT = 26;
         private const int C_INDENT = 16;
@@ -166,9 +135,6 @@ namespace DevExpress.XtraBars.Navigation
         private readonly AccordionControlElementCollection mElements;
         private readonly Panel mList;
         private readonly Dictionary<AccordionControlElement, Button> mEntries = new Dictionary<AccordionControlElement, Button>();
-        private bool mRebuildPending;
-        private bool mInitializing;
-
         public AccordionControl()
         {
             mElements = new AccordionControlElementCollection(RequestRebuild);
@@ -182,46 +148,7 @@ namespace DevExpress.XtraBars.Navigation
         /// <summary>最上位の要素(翻訳で列挙される)。</summary>
         public AccordionControlElementCollection Elements { get { return mElements; } }
 
-        public void BeginInit()
-        {
-            mInitializing = true;
-        }
-
-        public void EndInit()
-        {
-            mInitializing = false;
-            RequestRebuild();
-        }
-
         #region 表示
-
-        /// <summary>要素の構成が変わった(ハンドル作成後はメッセージループで作り直す)。</summary>
-        internal void RequestRebuild()
-        {
-            if (mInitializing)
-            {
-                mRebuildPending = true;
-                return;
-            }
-            if (IsHandleCreated)
-            {
-                if (!mRebuildPending)
-                {
-                    mRebuildPending = true;
-                    BeginInvoke(new Action(Rebuild));
-                }
-            }
-            else
-            {
-                Rebuild();
-            }
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            Rebuild();
-        }
 
         /// <summary>要素の文字列を表示へ反映する。</summary>
         internal void UpdateElement(AccordionControlElement element)
@@ -242,13 +169,8 @@ namespace DevExpress.XtraBars.Navigation
             return element.Text;
         }
 
-        private void Rebuild()
+        protected override void Rebuild()
         {
-            mRebuildPending = false;
-            if (IsDisposed)
-            {
-                return;
-            }
             List<Control> old = new List<Control>();
             foreach (Control c in mList.Controls)
             {

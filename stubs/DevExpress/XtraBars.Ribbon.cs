@@ -6,7 +6,6 @@
 // collections FrmRibbonBase enumerates are distinct types (its SetTranslationControl overloads rely on it).
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -60,144 +59,40 @@ namespace DevExpress.XtraBars.Ribbon
     #region コレクション
 
     /// <summary>リボンの全項目。追加された項目はこのリボンをラジオグループの範囲とする。</summary>
-    public class RibbonBarItems : Collection<BarItem>
+    public class RibbonBarItems : NotifyingCollection<BarItem>
     {
-        private readonly RibbonControl mOwner;
-
-        internal RibbonBarItems(RibbonControl owner)
+        internal RibbonBarItems(RibbonControl owner) : base(item => { if (item != null) item.Manager = owner; }, () => { })
         {
-            mOwner = owner;
-        }
-
-        /// <summary>まとめて追加する。</summary>
-        public void AddRange(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                Add(item);
-            }
-        }
-
-        protected override void InsertItem(int index, BarItem item)
-        {
-            base.InsertItem(index, item);
-            if (item != null)
-            {
-                item.Manager = mOwner;
-            }
         }
     }
 
     /// <summary>リボンのページ一覧。</summary>
-    public class RibbonPageCollection : Collection<RibbonPage>
+    public class RibbonPageCollection : NotifyingCollection<RibbonPage>
     {
-        private readonly RibbonControl mOwner;
-
-        internal RibbonPageCollection(RibbonControl owner)
+        internal RibbonPageCollection(RibbonControl owner) : base(page => page.Ribbon = owner, owner.RequestRebuild)
         {
-            mOwner = owner;
-        }
-
-        /// <summary>まとめて追加する。</summary>
-        public void AddRange(RibbonPage[] pages)
-        {
-            foreach (RibbonPage page in pages)
-            {
-                Add(page);
-            }
-        }
-
-        protected override void InsertItem(int index, RibbonPage item)
-        {
-            base.InsertItem(index, item);
-            item.Ribbon = mOwner;
-            mOwner.RequestRebuild();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            mOwner.RequestRebuild();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            mOwner.RequestRebuild();
         }
     }
 
     /// <summary>ページのグループ一覧。</summary>
-    public class RibbonPageGroupCollection : Collection<RibbonPageGroup>
+    public class RibbonPageGroupCollection : NotifyingCollection<RibbonPageGroup>
     {
-        private readonly RibbonPage mOwner;
-
-        internal RibbonPageGroupCollection(RibbonPage owner)
+        internal RibbonPageGroupCollection(RibbonPage owner) : base(group => group.Page = owner, owner.OnStructureChanged)
         {
-            mOwner = owner;
-        }
-
-        /// <summary>まとめて追加する。</summary>
-        public void AddRange(RibbonPageGroup[] groups)
-        {
-            foreach (RibbonPageGroup group in groups)
-            {
-                Add(group);
-            }
-        }
-
-        protected override void InsertItem(int index, RibbonPageGroup item)
-        {
-            base.InsertItem(index, item);
-            item.Page = mOwner;
-            mOwner.OnStructureChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            mOwner.OnStructureChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            mOwner.OnStructureChanged();
         }
     }
 
     /// <summary>グループに並ぶ項目の一覧。</summary>
-    public class RibbonPageGroupItemLinkCollection : Collection<BarItem>
+    public class RibbonPageGroupItemLinkCollection : NotifyingCollection<BarItem>
     {
-        private readonly RibbonPageGroup mOwner;
-
-        internal RibbonPageGroupItemLinkCollection(RibbonPageGroup owner)
+        internal RibbonPageGroupItemLinkCollection(RibbonPageGroup owner) : base(null, owner.OnStructureChanged)
         {
-            mOwner = owner;
         }
 
         /// <summary>項目を追加する(beginGroup は区切りの有無で、表示のみ)。</summary>
         public void Add(BarItem item, bool beginGroup)
         {
             Add(item);
-        }
-
-        protected override void InsertItem(int index, BarItem item)
-        {
-            base.InsertItem(index, item);
-            mOwner.OnStructureChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            mOwner.OnStructureChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            mOwner.OnStructureChanged();
         }
     }
 
@@ -300,7 +195,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>
     /// リボン。上端にドッキングし、ページのタブと選択ページのグループ・項目ボタンを表示する。
     /// </summary>
-    public class RibbonControl : Control, ISupportInitialize
+    public class RibbonControl : RebuildingControl
     {
         #region 定数
 
@@ -328,8 +223,6 @@ namespace DevExpress.XtraBars.Ribbon
         /// <summary>作り直し時に外すイベント購読。</summary>
         private readonly List<Action> mUnbinds = new List<Action>();
         private RibbonPage mSelectedPage;
-        private bool mRebuildPending;
-        private bool mInitializing;
 
         #endregion
 
@@ -387,53 +280,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         #endregion
 
-        #region ISupportInitialize
-
-        public void BeginInit()
-        {
-            mInitializing = true;
-        }
-
-        public void EndInit()
-        {
-            mInitializing = false;
-            RequestRebuild();
-        }
-
-        #endregion
-
         #region 表示の作成
-
-        /// <summary>
-        /// ページ・グループ・項目の構成が変わった。ハンドル作成後はメッセージループで(クリック処理中のボタンを
-        /// 破棄しないように)、作成前はその場で作り直す。
-        /// </summary>
-        internal void RequestRebuild()
-        {
-            if (mInitializing)
-            {
-                mRebuildPending = true;
-                return;
-            }
-            if (IsHandleCreated)
-            {
-                if (!mRebuildPending)
-                {
-                    mRebuildPending = true;
-                    BeginInvoke(new Action(Rebuild));
-                }
-            }
-            else
-            {
-                Rebuild();
-            }
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            Rebuild();
-        }
 
         /// <summary>グループの見出し・使用可否を表示へ反映する。</summary>
         internal void UpdateGroup(RibbonPageGroup group)
@@ -453,13 +300,8 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
-        private void Rebuild()
+        protected override void Rebuild()
         {
-            mRebuildPending = false;
-            if (IsDisposed)
-            {
-                return;
-            }
             foreach (Action unbind in mUnbinds)
             {
                 unbind();

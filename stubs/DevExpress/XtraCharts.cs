@@ -8,7 +8,6 @@
 // a real PNG of what it draws. Styling members (borders, fill, antialiasing, zoom limits...) only store their values.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -832,37 +831,10 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>チャートの系列の集まり。変更でチャートを再描画する。</summary>
-    public class SeriesCollection : Collection<Series>
+    public class SeriesCollection : NotifyingCollection<Series>
     {
-        private readonly ChartControl mChart;
-
-        internal SeriesCollection(ChartControl chart)
+        internal SeriesCollection(ChartControl chart) : base(null, chart.OnSeriesChanged)
         {
-            this.mChart = chart;
-        }
-
-        protected override void InsertItem(int index, Series item)
-        {
-            base.InsertItem(index, item);
-            this.mChart.OnSeriesChanged();
-        }
-
-        protected override void SetItem(int index, Series item)
-        {
-            base.SetItem(index, item);
-            this.mChart.OnSeriesChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            this.mChart.OnSeriesChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            this.mChart.OnSeriesChanged();
         }
     }
 

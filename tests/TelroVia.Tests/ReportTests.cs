@@ -39,7 +39,8 @@ namespace TelroVia.Tests
             ClsBreakerInfo feederBreaker = (ClsBreakerInfo)sample.Device(sample.CableFeeder, E_DEVICE_TYPES.E_BREAKER);
             Assert.Contains(lines, l => l.StartsWith("| ") && l.Contains(" | " + feederBreaker.DispName + " | " + feederBreaker.ModelName + " | " + feederBreaker.RatedCurrent + "A | "));
             ClsLVCableInfo feederCable = (ClsLVCableInfo)sample.Device(sample.CableFeeder, E_DEVICE_TYPES.E_LV_CABLE);
-            Assert.Contains(lines, l => l.Contains(" | " + feederCable.DispName + " | ") && l.Contains(" | " + feederCable.ShortCircuit + "kA | "));
+            Assert.Contains(lines, l => l.Contains(" | " + feederCable.DispName + " | ") && l.Contains(" | " + feederCable.ShortCircuit + "kA | ")
+                && l.Contains(" | " + feederCable.ResistancePerMeterOfPhaseCable + "mohm/m | " + feederCable.ReactancePerMeterOfPhaseCable + "mohm/m | "));
             Assert.DoesNotContain(lines, l => l.Contains("%Frequency%") || l.Contains("%ProjectName%"));
         }
 

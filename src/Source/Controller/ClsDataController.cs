@@ -2082,7 +2082,7 @@ namespace TelroVia.Source.Controller
             {
                 report.AddBusbarResultData(refNo, conductor, cable.BusbarSize, cable.RatedCurrent, cable.Length,
                                            ik3, ik2, ik1, ik1pe, voltage,
-                                           cable.ResistanceOfPhaseCable, cable.ReactanceOfPhaseCable,
+                                           cable.ResistancePerMeterOfPhaseCable, cable.ReactancePerMeterOfPhaseCable,
                                            cable.DispDroppedVoltage, cable.DispRouteVoltageDropPercentage);
             }
             else if (cable.IsBusduct)
@@ -2097,7 +2097,7 @@ namespace TelroVia.Source.Controller
                                           this.GetDispValue(cable, "INSTALLATIONMETHOD"),
                                           cable.SectionArea, cable.NumberOfWires, cable.RatedCurrent, cable.Length,
                                           ik3, ik2, ik1, ik1pe, voltage,
-                                          cable.ResistanceOfPhaseCable, cable.ReactanceOfPhaseCable,
+                                          cable.ResistancePerMeterOfPhaseCable, cable.ReactancePerMeterOfPhaseCable,
                                           cable.DispDroppedVoltage, cable.DispRouteVoltageDropPercentage);
             }
 
@@ -2113,17 +2113,17 @@ namespace TelroVia.Source.Controller
                 if (cable.IsBusbar)
                 {
                     report.AddBusbarNBusbarResultData(refNo, nConductor, cable.BusbarSizeOfNeutralCable, cable.Length,
-                                                      cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                      cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
                 else if (cable.IsBusduct)
                 {
                     report.AddBusductNBusbarResultData(refNo, nConductor, cable.BusbarSizeOfNeutralCable, cable.Length,
-                                                       cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                       cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
                 else
                 {
                     report.AddCableNBusbarResultData(refNo, nConductor, cable.BusbarSizeOfNeutralCable, cable.Length,
-                                                     cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                     cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
             }
             else
@@ -2131,17 +2131,17 @@ namespace TelroVia.Source.Controller
                 if (cable.IsBusbar)
                 {
                     report.AddBusbarNCableResultData(refNo, nConductor, cable.SectionAreaOfNeutralCable, cable.NumberOfWiresOfNeutralCable,
-                                                     cable.Length, cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                     cable.Length, cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
                 else if (cable.IsBusduct)
                 {
                     report.AddBusductNCableResultData(refNo, nConductor, cable.SectionAreaOfNeutralCable, cable.NumberOfWiresOfNeutralCable,
-                                                      cable.Length, cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                      cable.Length, cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
                 else
                 {
                     report.AddCableNCableResultData(refNo, nConductor, cable.SectionAreaOfNeutralCable, cable.NumberOfWiresOfNeutralCable,
-                                                    cable.Length, cable.ResistanceOfNeutralCable, cable.ReactanceOfNeutralCable);
+                                                    cable.Length, cable.ResistancePerMeterOfNeutralCable, cable.ReactancePerMeterOfNeutralCable);
                 }
             }
         }

@@ -13,7 +13,7 @@ namespace TelroVia.Source.View
         /// <summary>
         /// 高さ
         /// </summary>
-        private const float C_HEIGHT = 36f;
+        private const float C_HEIGHT = 62f;
 
         #endregion
 

@@ -65,7 +65,7 @@ namespace TelroVia.Source.View
         {
             if (!string.IsNullOrEmpty(DeviceContent))
             {
-                DrawCenteredText(graphics, DeviceContent, brush, new RectangleF(0f, Height, Width, 24f));
+                DrawCenteredText(graphics, DeviceContent, brush, new RectangleF(0f, Height, Width, 62f));
             }
         }
 

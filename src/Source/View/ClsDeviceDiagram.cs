@@ -191,17 +191,13 @@ namespace TelroVia.Source.View
         }
 
         /// <summary>
-        /// 機器名と表示内容を記号の右側に描く。
+        /// 表示内容(機器名から始まる)を記号の右側に描く。表示内容がないときは機器名だけを描く。
         /// </summary>
         /// <param name="graphics">描画先</param>
         /// <param name="brush">文字の色</param>
         protected virtual void DrawTexts(Graphics graphics, Brush brush)
         {
-            string text = mDeviceName;
-            if (!string.IsNullOrEmpty(mDeviceContent))
-            {
-                text = string.IsNullOrEmpty(text) ? mDeviceContent : text + Environment.NewLine + mDeviceContent;
-            }
+            string text = string.IsNullOrEmpty(mDeviceContent) ? mDeviceName : mDeviceContent;
             if (string.IsNullOrEmpty(text))
             {
                 return;

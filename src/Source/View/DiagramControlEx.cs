@@ -1,8 +1,10 @@
 using DevExpress.XtraDiagram;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Linq;
 
 namespace TelroVia.Source.View
 {
@@ -86,12 +88,24 @@ namespace TelroVia.Source.View
             float offsetX = bounds.X + (bounds.Width - page.Width * scale) / 2f;
             float offsetY = bounds.Y + (bounds.Height - page.Height * scale) / 2f;
 
+            // 選択中のデバイスの塗りは紙に出さない(描き終えたら選択状態を戻す)
+            List<ClsDeviceDiagram> selectedDevices = Items.OfType<ClsModuleDiagram>()
+                                                          .SelectMany(module => module.Items.OfType<ClsDeviceDiagram>())
+                                                          .Where(device => device.Selected).ToList();
             GraphicsState state = graphics.Save();
-            graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            graphics.TranslateTransform(offsetX, offsetY);
-            graphics.ScaleTransform(scale, scale);
-            DrawItems(graphics);
-            graphics.Restore(state);
+            try
+            {
+                selectedDevices.ForEach(device => device.Selected = false);
+                graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                graphics.TranslateTransform(offsetX, offsetY);
+                graphics.ScaleTransform(scale, scale);
+                DrawItems(graphics);
+            }
+            finally
+            {
+                graphics.Restore(state);
+                selectedDevices.ForEach(device => device.Selected = true);
+            }
         }
 
         #endregion

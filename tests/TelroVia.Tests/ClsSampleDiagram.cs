@@ -282,6 +282,28 @@ namespace TelroVia.Tests
             return property == null ? null : property.Value;
         }
 
+        /// <summary>
+        /// The module diagrams on the form's canvas, their device texts set for the ribbon's view as
+        /// the form does on the diagram view model's device update (FrmDiagramDesigner.RefreshAllDiagramInfo).
+        /// </summary>
+        public List<ClsModuleDiagram> RefreshedCanvasModules()
+        {
+            FormCall<object>("RefreshAllDiagramInfo");
+            return FormCall<List<ClsModuleDiagram>>("GetAllModuleDiagramsOnCanvas");
+        }
+
+        /// <summary>Selects a device as a click on it does (FrmDiagramDesigner.SelectDevice).</summary>
+        public void SelectDevice(ClsDeviceDiagram device)
+        {
+            Assert.True(FormCall<bool>("SelectDevice", device));
+        }
+
+        /// <summary>The form's canvas.</summary>
+        public DiagramControlEx CanvasControl
+        {
+            get { return FormField<DiagramControlEx>("dgmCanvas"); }
+        }
+
         /// <summary>The alert messages now listed.</summary>
         public List<string> AlertMessages()
         {

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -134,6 +136,64 @@ namespace TelroVia.Tests
             Assert.False(s.Ribbon.IsCalculated());
         }
 
+        [Fact]
+        public void EveryViewDrawsEachDeviceNameOnceWithinItsDeviceAndThePrintShowsNoSelection()
+        {
+            ClsSampleDiagram s = ClsSampleDiagram.Create("Texts");
+            Assert.True(s.Controller.CalculateWithIcu());
+            MethodInfo draw = typeof(ClsDeviceDiagram).GetMethod("DrawContent", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (E_DIAGRAM_DISP_TYPES view in new[] { E_DIAGRAM_DISP_TYPES.E_SETTING_VALUE, E_DIAGRAM_DISP_TYPES.E_SELECTION_RESULT,
+                                                          E_DIAGRAM_DISP_TYPES.E_CALC_RESULT, E_DIAGRAM_DISP_TYPES.E_CALC_VOLTAGE_DROP_RESULT })
+            {
+                s.Controller.ChangeDispType(view);
+                foreach (ClsDeviceDiagram device in s.RefreshedCanvasModules().SelectMany(m => m.GetDevices()))
+                {
+                    string name = device.DeviceName;
+                    if (device.DeviceContent != string.Empty)
+                    {
+                        string[] lines = device.DeviceContent.Split('\n');
+                        Assert.Equal(name, lines[0]);
+                        Assert.DoesNotContain(name, lines.Skip(1));
+                    }
+                    // drawn: the content alone (no second name), and no text below the device, where the next one starts
+                    using (Bitmap drawn = new Bitmap(400, (int)device.Height + 40))
+                    using (Bitmap withoutName = new Bitmap(drawn.Width, drawn.Height))
+                    {
+                        foreach (Bitmap target in new[] { drawn, withoutName })
+                        {
+                            using (Graphics g = Graphics.FromImage(target))
+                            {
+                                g.Clear(Color.White);
+                                device.DeviceName = target == drawn ? name : string.Empty;
+                                draw.Invoke(device, new object[] { g });
+                            }
+                        }
+                        device.DeviceName = name;
+                        List<Point> ink = Pixels(drawn, c => c.R < 160);
+                        Assert.NotEmpty(ink);
+                        Assert.DoesNotContain(ink, p => p.Y >= device.Height && p.X > device.Width / 2f + 10f);
+                        if (device.DeviceContent != string.Empty)
+                        {
+                            Assert.Equal(ink, Pixels(withoutName, c => c.R < 160));
+                        }
+                    }
+                }
+            }
+
+            // a selected device is filled on the canvas, not on the printed page
+            ClsModuleDiagram supply = s.RefreshedCanvasModules().Single(m => m.ModuleKey == s.Supply);
+            supply.Position = new DevExpress.Utils.PointFloat(200f, 200f);
+            ClsDeviceDiagram breaker = supply.GetDevices().First(d => d.DeviceType == E_DEVICE_TYPES.E_BREAKER);
+            s.SelectDevice(breaker);
+            PrintDocument doc = s.CanvasControl.CreatePrintDocument();
+            PagePicture page = new PagePicture();
+            doc.PrintController = page;
+            doc.Print();
+            Assert.NotEmpty(Pixels(page.Picture, c => c.R < 128));
+            Assert.Empty(Pixels(page.Picture, c => c.R - c.B > 50));
+            Assert.True(breaker.Selected);
+        }
+
         #endregion
 
         #region rules
@@ -178,6 +238,41 @@ namespace TelroVia.Tests
             }
             // a row without limits takes any text
             Assert.True((bool)check.Invoke(form, new object[] { string.Empty, string.Empty, "abc", string.Empty, null }));
+        }
+
+        #endregion
+
+        #region helpers
+
+        /// <summary>The points of a picture whose colour matches.</summary>
+        private static List<Point> Pixels(Bitmap picture, System.Func<Color, bool> match)
+        {
+            List<Point> points = new List<Point>();
+            for (int y = 0; y < picture.Height; y++)
+            {
+                for (int x = 0; x < picture.Width; x++)
+                {
+                    if (match(picture.GetPixel(x, y)))
+                    {
+                        points.Add(new Point(x, y));
+                    }
+                }
+            }
+            return points;
+        }
+
+        /// <summary>Prints the page into a white picture of the page's size (1/100 inch a pixel).</summary>
+        private sealed class PagePicture : PrintController
+        {
+            public Bitmap Picture;
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                Picture = new Bitmap(e.PageBounds.Width, e.PageBounds.Height);
+                Graphics g = Graphics.FromImage(Picture);
+                g.Clear(Color.White);
+                return g;
+            }
         }
 
         #endregion

@@ -13,7 +13,7 @@ namespace TelroVia.Source.View
         /// <summary>
         /// 高さ
         /// </summary>
-        private const float C_HEIGHT = 62f;
+        private const float C_HEIGHT = 70f;
 
         #endregion
 

@@ -65,7 +65,7 @@ namespace TelroVia.Source.View
         {
             if (!string.IsNullOrEmpty(DeviceContent))
             {
-                DrawCenteredText(graphics, DeviceContent, brush, new RectangleF(0f, Height, Width, 62f));
+                DrawCenteredText(graphics, DeviceContent, brush, new RectangleF(-30f, Height, Width + 60f, 70f));
             }
         }
 

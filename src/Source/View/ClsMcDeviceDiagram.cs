@@ -12,7 +12,7 @@ namespace TelroVia.Source.View
         /// <summary>
         /// 高さ
         /// </summary>
-        private const float C_HEIGHT = 38f;
+        private const float C_HEIGHT = 42f;
 
         #endregion
 

@@ -60,19 +60,23 @@ namespace TelroVia.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Prints into nothing and records each page's settings.</summary>
-        private sealed class PageCounter : PrintController
+        /// <summary>Prints each page into a white picture of the page's size (1/100 inch a pixel) and records its settings.</summary>
+        internal sealed class PageCounter : PrintController
         {
             public int Pages;
             public PageSettings Settings;
             public Rectangle Margins;
+            public Bitmap Picture;
 
             public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
             {
                 Pages++;
                 Settings = e.PageSettings;
                 Margins = e.MarginBounds;
-                return Graphics.FromImage(new Bitmap(1, 1));
+                Picture = new Bitmap(e.PageBounds.Width, e.PageBounds.Height);
+                Graphics g = Graphics.FromImage(Picture);
+                g.Clear(Color.White);
+                return g;
             }
         }
 

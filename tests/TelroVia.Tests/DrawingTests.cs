@@ -186,7 +186,7 @@ namespace TelroVia.Tests
             ClsDeviceDiagram breaker = supply.GetDevices().First(d => d.DeviceType == E_DEVICE_TYPES.E_BREAKER);
             s.SelectDevice(breaker);
             PrintDocument doc = s.CanvasControl.CreatePrintDocument();
-            PagePicture page = new PagePicture();
+            DesignerTests.PageCounter page = new DesignerTests.PageCounter();
             doc.PrintController = page;
             doc.Print();
             Assert.NotEmpty(Pixels(page.Picture, c => c.R < 128));
@@ -259,20 +259,6 @@ namespace TelroVia.Tests
                 }
             }
             return points;
-        }
-
-        /// <summary>Prints the page into a white picture of the page's size (1/100 inch a pixel).</summary>
-        private sealed class PagePicture : PrintController
-        {
-            public Bitmap Picture;
-
-            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
-            {
-                Picture = new Bitmap(e.PageBounds.Width, e.PageBounds.Height);
-                Graphics g = Graphics.FromImage(Picture);
-                g.Clear(Color.White);
-                return g;
-            }
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using DevExpress.Utils.Serializing;
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

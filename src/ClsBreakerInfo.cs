@@ -953,8 +953,8 @@ namespace TelroVia
             // そこでこのようにする。
             List<string> backupList = new List<string>();
             // Iterates over a copy of the branch keys. Each child clears its own cascade data and
-            // unlocks itself. This device's own cascade fields are left unchanged, and its model
-            // stays locked once per child.
+            // unlocks itself. This device's own cascade fields are then cleared without unlocking
+            // its model.
             backupList.AddRange(CascadeBranchBreakerDeviceKeys);
             foreach (string destDevKey in backupList)
             {
@@ -965,6 +965,8 @@ namespace TelroVia
                 }
                 SetModelLock(true);
             }
+            this.CascadeBranchBreakerDeviceKeys = new List<string>();
+            ClearCascadeBreakingInfo(false, false);
         }
 
         /// <summary>

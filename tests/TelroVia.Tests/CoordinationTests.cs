@@ -101,6 +101,15 @@ namespace TelroVia.Tests
             Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, result.Result);
             Assert.False(Breaker(s, s.CableFeeder).IsCascadeBreaking);
             Assert.False(Breaker(s, s.Supply).IsCascadeBreaking);
+
+            // another model chosen for the unlocked branch drops the link on both breakers
+            s.Controller.SetCascadeBreaking(Keys(s, s.Supply, s.CableFeeder));
+            s.Controller.ChangePartsParameterLock(branch.DeviceKey, "MODELNAME", "1", false);
+            s.SetParameter(s.CableFeeder, E_DEVICE_TYPES.E_BREAKER, "MODELNAME", "TB250");
+            Assert.Equal("TB250", Breaker(s, s.CableFeeder).ModelName);
+            Assert.False(Breaker(s, s.CableFeeder).IsCascadeBreaking);
+            Assert.Equal(string.Empty, Breaker(s, s.CableFeeder).CascadeBreakingCapacity);
+            Assert.False(Breaker(s, s.Supply).IsCascadeBreaking);
         }
 
         [Fact]

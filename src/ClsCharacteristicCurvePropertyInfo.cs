@@ -76,9 +76,16 @@ namespace TelroVia
         /// <returns>クラスのハッシュ値</returns>
         public override int GetHashCode()
         {
-            // The hash comes from object identity, so two equal instances can give different hash
-            // codes.
-            return base.GetHashCode();
+            // The hash comes from Priority, ID and Value, so two equal instances give the same hash
+            // code.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Priority;
+                hash = hash * 31 + ID.GetHashCode();
+                hash = hash * 31 + (Value == null ? 0 : Value.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>

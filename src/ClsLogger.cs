@@ -64,9 +64,10 @@ namespace TelroVia
             [CallerFilePath] string callerFilePath = "",
             [CallerLineNumber] int callerLineNumber = 0)
         {
-            // The formatted text is built, but only Flush is called on the source.
+            // The formatted text is written to the source and then flushed.
             string msg = string.Format(C_MSG_TRACE_LOG_FORMAT,
                 DateTime.Now.ToString(), callerMemberName, callerLineNumber, message);
+            traceSource.TraceEvent(TraceEventType.Information, 0, msg);
             traceSource.Flush();
         }
 
@@ -84,6 +85,7 @@ namespace TelroVia
         {
             string msg = string.Format(C_MSG_TRACE_LOG_FORMAT,
                 DateTime.Now.ToString(), callerMemberName, callerLineNumber, message);
+            traceSource.TraceEvent(TraceEventType.Warning, 0, msg);
             traceSource.Flush();
         }
 
@@ -101,6 +103,7 @@ namespace TelroVia
         {
             string msg = string.Format(C_MSG_TRACE_LOG_FORMAT,
                 DateTime.Now.ToString(), callerMemberName, callerLineNumber, message);
+            traceSource.TraceEvent(TraceEventType.Error, 0, msg);
             traceSource.Flush();
         }
 
@@ -113,6 +116,7 @@ namespace TelroVia
             // ex must not be null, since Message and StackTrace are read directly.
             string msg = string.Format(C_MSG_ERROR_LOG_FORMAT,
                 DateTime.Now.ToString(), ex.Message, ex.StackTrace);
+            traceSource.TraceEvent(TraceEventType.Error, 0, msg);
             traceSource.Flush();
         }
 

@@ -43,6 +43,11 @@ namespace TelroVia.Tests
             {
                 Assert.NotEqual(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, data.LoadDisplayString().Result);
                 Assert.NotEqual(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, data.LoadPartsParameter().Result);
+                // the failed read is written to the log that App.config names, in the working folder
+                using (StreamReader log = new StreamReader(new FileStream("TraceSourceListener.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    Assert.Contains(Path.Combine("0411", "Strings.dat"), log.ReadToEnd());
+                }
             }
             finally
             {

@@ -993,6 +993,10 @@ namespace TelroVia
             //　接続元のモジュールから順に走査する
             foreach (ClsModuleInfo module in targetModule.GetSrcModules())
             {
+                if (callerModule.ModuleKey == module.ModuleKey)
+                {
+                    continue;
+                }
                 ClsDeviceInfo device = module.GetDevice(type);
                 if (device != null)
                 {

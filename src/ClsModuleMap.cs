@@ -98,13 +98,13 @@ namespace TelroVia
 
             // モジュールの接続関係を復元する
 
-            foreach (var luModule in mModuleList)
+            foreach (var luModule in retValue.mModuleList)
             {
                 foreach (var luConnection in luModule.Connections)
                 {
                     if (!string.IsNullOrEmpty(luConnection.ConnectedModuleKey))
                     {
-                        luConnection.ConnectedModule = this.GetModule(luConnection.ConnectedModuleKey);
+                        luConnection.ConnectedModule = retValue.GetModule(luConnection.ConnectedModuleKey);
                     }
                 }
             }

@@ -396,8 +396,8 @@ namespace TelroVia {
                 if (max_capacity < capacity) {
                     // A larger supply is taken only if its output conductor has no coupler feeding
                     // it, so a supply fed through a coupler never becomes the main supply.
-                    if (moduleInfo.GetDestModules(E_MODULE_TYPES.E_CONDUCTOR)
-                        .FirstOrDefault().GetSrcModules(E_MODULE_TYPES.E_COUPLING).Count == 0) {
+                    if ((moduleInfo.GetDestModules(E_MODULE_TYPES.E_CONDUCTOR)
+                        .FirstOrDefault()?.GetSrcModules(E_MODULE_TYPES.E_COUPLING).Count ?? 0) == 0) {
 
                         ret = moduleInfo;
                         max_capacity = capacity;

@@ -164,10 +164,13 @@ namespace TelroVia
                 return false;
             }
             // 出力リストの同値判定
+            if (this.PowerOutputList.Count != info.PowerOutputList.Count)
+            {
+                return false;
+            }
             if (0 < this.PowerOutputList.Count)
             {
-                // Only this list's length is walked, so a longer list in info can still compare
-                // equal; for example, ["5.5"] and ["5.5", "7.5"] match.
+                // Both lists have the same length here, so each entry is compared in order.
                 for (int i = 0; i < this.PowerOutputList.Count; i++)
                 {
                     if (this.PowerOutputList[i] != info.PowerOutputList[i])

@@ -263,7 +263,7 @@ namespace TelroVia
             {
                 foreach (Word.TableOfContents tableOfContents in mWordDocument.TablesOfContents)
                 {
-                    tableOfContents.UpdatePageNumbers();
+                    tableOfContents.Update();
                 }
             }
         }
@@ -335,9 +335,9 @@ namespace TelroVia
             if (range != null)
             {
                 // Every table inside the bookmark range is removed, not only the first one.
-                foreach (Word.Table table in range.Tables)
+                for (int i = range.Tables.Count; i >= 1; i--)
                 {
-                    table.Delete();
+                    range.Tables[i].Delete();
                 }
             }
         }

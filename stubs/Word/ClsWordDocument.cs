@@ -776,10 +776,10 @@ namespace TelroVia.WordStandIn
         }
 
         /// <summary>
-        /// ページ番号の更新。ページ番号はページ割りで決まり、割り付けはこの代替にはないので、
-        /// フィールドに更新要求(w:dirty)を付け、文書を開くアプリケーションに番号を計算させる。
+        /// 目次の更新。項目とページ番号は見出しとページ割りで決まり、割り付けはこの代替にはないので、
+        /// フィールドに更新要求(w:dirty)を付け、文書を開くアプリケーションに目次を作り直させる。
         /// </summary>
-        public void UpdatePageNumbers()
+        public void Update()
         {
             mField.SetAttributeValue(ClsWordXml.W + "dirty", "true");
         }

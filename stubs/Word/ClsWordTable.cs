@@ -40,6 +40,22 @@ namespace TelroVia.WordStandIn
         }
 
         /// <summary>
+        /// 表の数
+        /// </summary>
+        public int Count
+        {
+            get { return mTables().Count(); }
+        }
+
+        /// <summary>
+        /// 1 から数えた番号の表
+        /// </summary>
+        public Word.Table this[int Index]
+        {
+            get { return new ClsWordTable(mDocument, mTables().ElementAt(Index - 1)); }
+        }
+
+        /// <summary>
         /// 範囲の位置に行数×列数の表を挿入する(Word の新しい表と同じく格子の罫線、列幅は本文幅を等分)
         /// </summary>
         public Word.Table Add(Word.Range Range, int NumRows, int NumColumns, ref object DefaultTableBehavior, ref object AutoFitBehavior)

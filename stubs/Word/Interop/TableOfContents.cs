@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.Word
     [TypeIdentifier, ComImport, Guid("00020913-0000-0000-C000-000000000046")]
     public interface TableOfContents
     {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x65)]
-        void UpdatePageNumbers();
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x64)]
+        void Update();
     }
 }

@@ -1107,7 +1107,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow(((0.0515m / (operatingTime - 0.114m)) * (magnificationTime / 10)) + decimal.One, 50);
+                operatingCurrent = ClsCalculation.Pow(((0.0515m / (operatingTime - 0.114m * (magnificationTime / 10))) * (magnificationTime / 10)) + decimal.One, 50);
             }
             catch (Exception ex)
             {
@@ -1128,7 +1128,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow((19.61m / (operatingTime - 0.491m)) * (magnificationTime / 10) + 1, 0.5m);
+                operatingCurrent = ClsCalculation.Pow((19.61m / (operatingTime - 0.491m * (magnificationTime / 10))) * (magnificationTime / 10) + 1, 0.5m);
             }
             catch (Exception ex)
             {
@@ -1150,7 +1150,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow((28.2m / (operatingTime - 0.1217m)) * (magnificationTime / 10) + decimal.One, 0.5m);
+                operatingCurrent = ClsCalculation.Pow((28.2m / (operatingTime - 0.1217m * (magnificationTime / 10))) * (magnificationTime / 10) + decimal.One, 0.5m);
             }
             catch (Exception ex)
             {
@@ -1171,7 +1171,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow((2.4m / (operatingTime - 1.2m)) * (magnificationTime / 10) + decimal.One, 2.5m);
+                operatingCurrent = ClsCalculation.Pow((2.4m / (operatingTime - 1.2m * (magnificationTime / 10))) * (magnificationTime / 10) + decimal.One, 2.5m);
             }
             catch (Exception ex)
             {
@@ -1192,7 +1192,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = (16m / (operatingTime - 0.4m)) * (magnificationTime / 10) + decimal.One;
+                operatingCurrent = (16m / (operatingTime - 0.4m * (magnificationTime / 10))) * (magnificationTime / 10) + decimal.One;
             }
             catch (Exception ex)
             {
@@ -1236,7 +1236,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow((0.11m / (operatingTime - 0.42m)) * (magnificationTime / 10) + decimal.One, 50);
+                operatingCurrent = ClsCalculation.Pow((0.11m / (operatingTime - 0.42m * (magnificationTime / 10))) * (magnificationTime / 10) + decimal.One, 50);
             }
             catch (Exception ex)
             {
@@ -1257,7 +1257,7 @@ public class ClsCurveGeneratorMelproD : ClsCurveGenerator
 
             try
             {
-                operatingCurrent = ClsCalculation.Pow((39.85m / (operatingTime - 1.084m)) * (magnificationTime / 10) + decimal.One, 0.5128205128205128205128175128m);
+                operatingCurrent = ClsCalculation.Pow((39.85m / (operatingTime - 1.084m * (magnificationTime / 10))) * (magnificationTime / 10) + decimal.One, 0.5128205128205128205128175128m);
             }
             catch (Exception ex)
             {

@@ -1251,7 +1251,7 @@ namespace TelroVia.Source.Controller
 			// This is only used when the discriminant is non-negative. For negative input nRoot
 			// returns 0 and the result is replaced by the scan below.
 			decimal sqrtDiscriminant = nRoot(discriminant, 2);
-			decimal work = (-27.0m * coefR + 2.0m * ClsCalculation.Pow(coefP, 3) - 9.0m * coefP * coefQ) / 54.0m;
+			decimal work = -1.0m * halfQ;
 			decimal sum = work + sqrtDiscriminant;
 			decimal cubeRootPlus = nRoot(sum, 3);
 			work = -1.0m * halfQ - sqrtDiscriminant;

@@ -78,7 +78,7 @@ namespace TelroVia.Source.Controller
                 // 素子外特性 熱動-電子式の過渡部分
                 for (decimal t = 0.1M; t < 1.0M; t += 0.1M)
                 {
-                    x = param.GetIn(false) * param.GetIr(true) * (1 + (4 - param.GetIr(true)) * ClsCalculation.Squaring(t));
+                    x = param.GetIn(false) * param.GetIr(true) * (1 + (4 - 1) * ClsCalculation.Squaring(t));
 					y = GetTLD(x, Ir, param.GetA(), param.GetTL(type, x));
 
                     if (x <= tmp && tmp2 <= y)

@@ -89,11 +89,14 @@ namespace TelroVia.Source.Controller
                 // 2.1.2　熱動素子6T修正特性（交点が電子式Long-Time動作より小さい場合）
                 if (param.I6T.Equals("1"))
                 {
-                    // This plots the crossing of the 6T and square curves. It is not checked
-                    // against the short-time pickup, unlike the WWS curve.
+                    // This plots the crossing of the 6T and square curves. It is plotted only
+                    // below the short-time pickup, as in the WWS curve.
                     x = GetILD(I, param.GetTL(false), param.GetTL2(false));
-                    y = GetTL2D(x, I, param.GetTL2(true));
-                    AddCurveData(x, y, curveData);
+                    if (x <= Math.Min(In, InstIr))
+                    {
+                        y = GetTL2D(x, I, param.GetTL2(true));
+                        AddCurveData(x, y, curveData);
+                    }
                 }
 
                 // 2.1.3　熱動素子6Tなし特性（標準位置）
@@ -130,8 +133,8 @@ namespace TelroVia.Source.Controller
                         x = In;
 						y = Math.Max(y1, param.GetTsd(type));
                         AddCurveData(x, y, curveData);
-                        // The I2T slope ends at 1.35 times In, clipped to InstIr.
-                        x = Math.Min(In * 1.35M, InstIr);
+                        // The I2T slope ends at 1.5 times In, clipped to InstIr.
+                        x = Math.Min(In * 1.5M, InstIr);
                         y = param.GetTsd(type);
                         AddCurveData(x, y, curveData);
                     }

@@ -551,20 +551,19 @@ namespace TelroVia.Source.Controller
                         continue;
                     }
 
-                    // Here a hit in TreatedList returns from the whole method rather than skipping
-                    // one route. General loads on the routes after this one are then not
-                    // recalculated in this call.
+                    // Here a hit in TreatedList skips only this route. General loads on the
+                    // other routes are still recalculated in this call.
                     if (TreatedList.Find(info =>
                            info.DeviceKey == generalLoadInfo.DeviceKey
                         && info.MainID == capa.Id && info.SubID == capa.SubId) != null)
                     {
-                        return result;
+                        continue;
                     }
                     else if (TreatedList.Find(info =>
                              info.DeviceKey == generalLoadInfo.DeviceKey
                           && info.MainID == ouPut.Id && info.SubID == ouPut.SubId) != null)
                     {
-                        return result;
+                        continue;
                     }
 
                     ClsTargetDeviceParameter target = new ClsTargetDeviceParameter(generalLoadInfo.DeviceKey,
@@ -578,7 +577,7 @@ namespace TelroVia.Source.Controller
                     }
                     else
                     {
-                        return result;
+                        continue;
                     }
 
                     result = CalcLoadWithCurrent(generalLoadInfo.DeviceKey, loadCur.Id, loadCur.SubId, capa.Id, capa.SubId,

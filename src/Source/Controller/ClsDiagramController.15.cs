@@ -129,12 +129,17 @@ namespace TelroVia.Source.Controller
             }
 
             string cableReductionFactor = string.Empty;
-            // The reduction factors' own success flags are ignored here, so an empty factor string
-            // still goes into the calculation.
-            GetCableReductionFactor(cableInfo, out cableReductionFactor);
+            // A failed cable or material reduction factor lookup leaves NumberOfWires as it was.
+            if (GetCableReductionFactor(cableInfo, out cableReductionFactor) == false)
+            {
+                return result;
+            }
 
             string materialReductionFactor = string.Empty;
-            GetMaterialReductionFactor(cableInfo, out materialReductionFactor);
+            if (GetMaterialReductionFactor(cableInfo, out materialReductionFactor) == false)
+            {
+                return result;
+            }
 
             // Wires needed = ceiling(required current / capacity of one wire). For example, a
             // required 250 A over 100 A per wire gives 2.5, which rounds up to 3 parallel wires.
@@ -218,16 +223,16 @@ namespace TelroVia.Source.Controller
                 {
                     // The breaker is matched by the cable being either its source-side or
                     // destination-side LV cable. A breaker with no LV cable on the side checked
-                    // returns null from FirstOrDefault, and reading DeviceKey from it would throw.
+                    // returns null from FirstOrDefault, and that side is skipped.
                     srcDevice = wk.GetSrcDevices(E_DEVICE_TYPES.E_LV_CABLE).FirstOrDefault();
-                    if (cableInfo.DeviceKey == srcDevice.DeviceKey)
+                    if (srcDevice != null && cableInfo.DeviceKey == srcDevice.DeviceKey)
                     {
                         breaker = wk;
                         break;
                     }
 
                     srcDevice = wk.GetDestDevices(E_DEVICE_TYPES.E_LV_CABLE).FirstOrDefault();
-                    if (cableInfo.DeviceKey == srcDevice.DeviceKey)
+                    if (srcDevice != null && cableInfo.DeviceKey == srcDevice.DeviceKey)
                     {
                         breaker = wk;
                         break;
@@ -291,7 +296,7 @@ namespace TelroVia.Source.Controller
 
             string cableReductionFactor = string.Empty;
 
-            // Unlike UpdateWiresNumber, a failed reduction factor lookup stops here with false.
+            // As in UpdateWiresNumber, a failed reduction factor lookup stops here, with false.
             Sucess = GetCableReductionFactor(cableInfo, out cableReductionFactor);
             if(!Sucess)
             {

@@ -104,10 +104,13 @@ namespace TelroVia.Source.Controller
                 // With no destination modules (CC excluded), the load is taken from the last
                 // feeder on the first main supply route, starting from the first device of the
                 // first destination module.
-                var busBarDeviceInfo = moduleInfo.GetDestModules().FirstOrDefault().GetFirstDevice();
-                var lastFeeder = this.mModelMapEx.GetMainSupplyRoutes(busBarDeviceInfo).FirstOrDefault().LastOrDefault().ParentModule;
+                var busBarDeviceInfo = moduleInfo.GetDestModules().FirstOrDefault()?.GetFirstDevice();
+                var lastFeeder = busBarDeviceInfo == null ? null : this.mModelMapEx.GetMainSupplyRoutes(busBarDeviceInfo).FirstOrDefault()?.LastOrDefault()?.ParentModule;
 
-                ret = this.GetFeederLoadCurrentWithoutSaftyFactor(lastFeeder, out feederLoadCurrent);
+                if (lastFeeder != null)
+                {
+                    ret = this.GetFeederLoadCurrentWithoutSaftyFactor(lastFeeder, out feederLoadCurrent);
+                }
             }
 
             if (ret)
@@ -146,10 +149,9 @@ namespace TelroVia.Source.Controller
                 // area. The actual split formula lives in ClsCalculation.
                 loadCurrent = ClsCalculation.CalcLoadCurrentWithCapacityRatio(feederLoadCurrent, totalSupplyCapacity, supplyCapacity);
 
-                // The rated-current cap only applies on the path with no direct destination
-                // modules. On that path ratedCurrent is set only for generators, so an MV supply
-                // there ends up at 0 whenever the calculated current is positive.
-                if (supplyDestModulesCount == 0 && ratedCurrent < loadCurrent)
+                // The rated-current cap only applies to a generator on the path with no direct
+                // destination modules; ratedCurrent is set only there.
+                if (supplyDestModulesCount == 0 && moduleInfo.Type == E_MODULE_TYPES.E_GENERATOR && ratedCurrent < loadCurrent)
                 {
                     loadCurrent = ratedCurrent;
                 }

@@ -33,15 +33,18 @@ namespace TelroVia.Source.Controller
                 mNewProjectInfo.DiagramSetting.ModelSelectionResult != E_MODEL_SELCTION_RESULT.E_ICU_MODEL_SELECTED &&
                 mNewProjectInfo.DiagramSetting.ModelSelectionResult != E_MODEL_SELCTION_RESULT.E_ICS_MODEL_SELECTED)
             {
-                // The pending-calculation alert is only added when none is showing. Because the
-                // old list includes it, an existing one is then removed by the diff unless
-                // something else puts an equal record into newAlertList, so the view could show
-                // none at all after this call.
+                // The pending-calculation alert is only created when none is showing. Because the
+                // old list includes it, an existing one is carried into newAlertList so the diff
+                // keeps it.
                 var unspecAlert = mAlertViewModel.Alerts.Find(s => s.AlertType == ClsAlertViewRecord.E_ALERT_TYPE.E_CALCULATION_ALERT);
                 if (unspecAlert == null)
                 {
                     var newRecord = CreateRecordWithCalculationAlert();
                     newAlertList.Add(newRecord);
+                }
+                else
+                {
+                    newAlertList.Add(unspecAlert);
                 }
             }
 

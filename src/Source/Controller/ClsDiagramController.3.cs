@@ -186,18 +186,20 @@ namespace TelroVia.Source.Controller
             // フィダーがあるかどうか
             int feederCount = moduleInfo.GetDestModulesWithoutCC().Count;
             // When the supply has no direct downstream modules apart from CC, the load is taken
-            // from the last module on the first main supply route instead. That branch assumes at
-            // least one destination module and one route exist; otherwise FirstOrDefault returns
-            // null and the chained call throws.
+            // from the last module on the first main supply route instead. When no destination
+            // module or route exists, the feeder load current stays 0.
             if (feederCount > 0)
             {
                 isResult = GetFeederLoadCurrent(moduleInfo, out feederLoadCurrent);
             }
             else
             {
-                var firstDestDeviceInfo = moduleInfo.GetDestModules().FirstOrDefault().GetFirstDevice();
-                var lastModuleInfo = mModelMapEx.GetMainSupplyRoutes(firstDestDeviceInfo).FirstOrDefault().LastOrDefault().ParentModule;
-                isResult = GetFeederLoadCurrent(lastModuleInfo, out feederLoadCurrent);
+                var firstDestDeviceInfo = moduleInfo.GetDestModules().FirstOrDefault()?.GetFirstDevice();
+                var lastModuleInfo = firstDestDeviceInfo == null ? null : mModelMapEx.GetMainSupplyRoutes(firstDestDeviceInfo).FirstOrDefault()?.LastOrDefault()?.ParentModule;
+                if (lastModuleInfo != null)
+                {
+                    isResult = GetFeederLoadCurrent(lastModuleInfo, out feederLoadCurrent);
+                }
             }
             if (isResult)
             {
@@ -241,7 +243,7 @@ namespace TelroVia.Source.Controller
                 // Caps the load at the generator rating in the no-feeder case. If the generator is
                 // missing or has a rating of 0, generatorRatedCurrent stays 0, so the load is
                 // capped to 0 as well.
-                if (feederCount == 0 && generatorRatedCurrent < loadCurrent)
+                if (feederCount == 0 && moduleInfo.Type == E_MODULE_TYPES.E_GENERATOR && generatorRatedCurrent < loadCurrent)
                 {
                     loadCurrent = generatorRatedCurrent;
                 }

@@ -521,6 +521,11 @@ namespace TelroVia.Source.Controller
                              string.Empty, string.Empty, "ID1902013", new object[] { result.Message });
                     ret = false;
                     break;
+                case ClsResult.E_RESULT_CODE.E_RESULT_NOTFOUND_DATA_IN_DATABASE:
+                    AddSelectionAlert(ClsAlertViewRecord.E_RIMPORTANCE_CODE.E_RIMPORTANCE_CRITICAL,
+                                      breakerInfo.ParentModule.DispName, breakerInfo.DispName, "ID1902016");
+                    ret = false;
+                    break;
             }
             if (ret)
             {

@@ -405,13 +405,13 @@ namespace TelroVia.Source.Controller
                 record.MinValue = option.MinValue;
 
                 #region Link Dialog Ctrl
-                // Only link rows look up dialog conditions, using the device's current value for
-                // the property.
+                // Only link rows look up dialog conditions, using the row's current value, which is
+                // the device's value when the device holds the property.
                 if (record.Type == E_PROPERTY_CONTROL_TYPE.E_LINK_TYPE)
                 {
                     // 条件リストを取得する。
                     List<ClsPartConditionItems> conditions =
-                        GetAllConditionsByProperty(deviceInfo.DeviceKey, id, subID, info.Value);
+                        GetAllConditionsByProperty(deviceInfo.DeviceKey, id, subID, record.Value);
 
                     // When several dialog conditions name "CABLE", they all set the same dialog
                     // type. A link row without such a condition keeps the record's default dialog

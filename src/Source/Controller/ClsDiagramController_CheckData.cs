@@ -947,7 +947,7 @@ namespace TelroVia.Source.Controller
                 ClsDeviceInfo destMainDevice = device.GetDestDevices(E_DEVICE_TYPES.E_ZERO_IMPEDANCE_CONDUCTOR).FirstOrDefault();
 
                 // 主回路範囲内の基礎となるモジュールを取得する
-                ClsModuleInfo baseModule = device.GetDestDevices(E_DEVICE_TYPES.E_ZERO_IMPEDANCE_CONDUCTOR).FirstOrDefault().ParentModule;
+                ClsModuleInfo baseModule = destMainDevice != null ? destMainDevice.ParentModule : null;
 
                 if (baseModule != null)
                 {

@@ -303,9 +303,10 @@ namespace TelroVia.Source.Controller.DiagramController
                     // ルート上の変圧器の数が0だったら
                     if (0 >= route.Count(item => item.Type == E_DEVICE_TYPES.E_TRANSFORMER))
                     {
-                        // Assumes the last element of every transformer-free route is a breaker.
-                        // Otherwise the cast yields null and the DeviceKey access throws.
-                        if ((route.LastOrDefault() as ClsBreakerInfo).DeviceKey.Equals(mainDevivceKey))
+                        // A transformer-free route whose last element is not a breaker does not match.
+                        ClsBreakerInfo lastBreakerInfo = route.LastOrDefault() as ClsBreakerInfo;
+                        if (lastBreakerInfo != null
+                            && lastBreakerInfo.DeviceKey.Equals(mainDevivceKey))
                         {
                             found = true;
                             break;

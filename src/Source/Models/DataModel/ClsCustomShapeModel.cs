@@ -79,7 +79,7 @@ namespace TelroVia.Source.Models.DataModel
             {
                 // FileMode.Open fails if the file is missing; that ends in the general catch as a
                 // read failure rather than a format error.
-                using (FileStream fStreem = new FileStream(this.mFilePath, FileMode.Open))
+                using (FileStream fStreem = new FileStream(this.mFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(ShapeTemplates));
                     // A failed read leaves mShapeTemplates unchanged, so it stays null if no read

@@ -75,7 +75,7 @@ namespace TelroVia.Source.Models.DataModel
 
             try
             {
-                FileDataList.Clear();
+                tmpFileDataList.Clear();
 
                 using (StreamReader sr = new StreamReader(mFilePath, Encoding.GetEncoding("UTF-8")))
                 {

@@ -41,12 +41,13 @@ namespace TelroVia.Source.Models.DataModel
             // The path comes from ClsDeviceUtils, so it changes with that helper's setting.
             versionFilePath = ClsDeviceUtils.GetParameterVersionFilePath();
 
-            // The model is kept even when reading fails, so a later GetParametrVersion will not
+            // The model is dropped when reading fails, so a later GetParametrVersion will
             // reload it.
             mClsPartVersionModel = new ClsPartsVersionModel(versionFilePath);
             result = mClsPartVersionModel.ReadFile();
             if (result.Result != ClsDataModelResult.E_RESULT_CODE.E_RESULT_SUCCESS)
             {
+                mClsPartVersionModel = null;
                 return result;
             }
 

@@ -125,6 +125,8 @@ namespace TelroVia.Source.Models.DataModel
                 return result;
             }
 
+            mModelNameList.Clear();
+
             foreach (string item in FileDataList)
             {
                 // An empty line, including a blank line at the end, makes the whole file invalid.

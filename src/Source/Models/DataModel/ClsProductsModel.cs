@@ -4125,6 +4125,7 @@ namespace TelroVia.Source.Models.DataModel
             {
                 capacity = C_DEFAULT_INT_VALUE;
             }
+            capacity = ClsCalculation.ToDecimalStringInBritishStyle(capacity);
 
             if (string.IsNullOrWhiteSpace(banks))
             {
@@ -4611,12 +4612,13 @@ namespace TelroVia.Source.Models.DataModel
                 circuitVoltage = C_DEFAULT_INT_VALUE;
             }
 
-            // Unlike the other capacitor lookup, the capacity is not normalised here. A comma
-            // decimal such as "7,5" reaches ToSqlNumber as is and becomes NULL.
+            // As in the other capacitor lookup, the capacity is normalised here. A comma
+            // decimal such as "7,5" reaches ToSqlNumber as 7.5.
             if (string.IsNullOrWhiteSpace(capacity))
             {
                 capacity = C_DEFAULT_INT_VALUE;
             }
+            capacity = ClsCalculation.ToDecimalStringInBritishStyle(capacity);
 
             if (string.IsNullOrWhiteSpace(banks))
             {

@@ -75,6 +75,16 @@ namespace TelroVia
         }
 
         /// <summary>
+        ///     タブ区切りファイルの項目値(区切り文字・改行を空白に置き換える)。
+        /// </summary>
+        /// <param name="value">項目値</param>
+        /// <returns>区切り文字・改行を含まない項目値</returns>
+        public static string ToFieldText(string value)
+        {
+            return value == null ? null : value.Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
+        }
+
+        /// <summary>
         ///     整数値専用スワップ関数。
         /// </summary>
         /// <param name="valueA">スワップする対象の値A</param>

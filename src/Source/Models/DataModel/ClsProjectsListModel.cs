@@ -216,14 +216,15 @@ namespace TelroVia.Source.Models.DataModel
                 // A record with DateTime.MinValue is written with an empty fourth column.
                 string strModifiedDate = ConvertFromCurrentDateToUtcDate(temp.ModifiedDate);
 
-                // The fields are not escaped, so a tab inside a name or comment adds columns.
-                // CheckData then rejects any line with more than four columns, and an empty name
-                // or a name starting with "#" makes the line be read as blank or as a comment.
+                // Tabs and line breaks in a comment become spaces, so each record stays one line
+                // of four columns. A tab inside a name adds columns, which CheckData rejects, and
+                // an empty name or a name starting with "#" makes the line be read as blank or as
+                // a comment.
                 FileDataList.Add(string.Format(
                     C_STR_PROJECT_LIST_FORMAT,
                     temp.ProjectName,
                     '\t',
-                    temp.Comment,
+                    ClsCommonUtils.ToFieldText(temp.Comment),
                     '\t',
                     temp.CountryRegionCode,
                     '\t',

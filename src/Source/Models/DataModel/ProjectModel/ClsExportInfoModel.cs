@@ -157,8 +157,8 @@ namespace TelroVia.Source.Models.DataModel.ProjectModel
             if(mExportInfo.ProjectName != null)
             {
                 //データの編集
-                FileDataList.Add(String.Format(C_STR_EXPORT_FORMAT, mExportInfo.ProjectName, '\t',
-                    mExportInfo.Comment, '\t', mExportInfo.CountryRegionCode, '\t',
+                FileDataList.Add(String.Format(C_STR_EXPORT_FORMAT, ClsCommonUtils.ToFieldText(mExportInfo.ProjectName), '\t',
+                    ClsCommonUtils.ToFieldText(mExportInfo.Comment), '\t', mExportInfo.CountryRegionCode, '\t',
                     mExportInfo.ParamaterVersion,'\t',
                     mExportInfo.DatabaseVersion));
 

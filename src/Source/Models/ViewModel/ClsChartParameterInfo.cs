@@ -1188,12 +1188,15 @@ namespace TelroVia.Source.Models.ViewModel
             {
                 double srcValue;
                 // Parsing uses the current culture, and each numeric entry is keyed by its double
-                // value. Two entries with the same value, such as "5" and "5.0", make
-                // Hashtable.Add throw ArgumentException, and that throw aborts the whole list.
+                // value. Of two entries with the same value, such as "5" and "5.0", only the
+                // first is kept.
                 if(double.TryParse(src,out srcValue))
                 {
                     // ソート用テーブルに登録
-                    valueTable.Add(double.Parse(src), src);
+                    if (!valueTable.ContainsKey(srcValue))
+                    {
+                        valueTable.Add(srcValue, src);
+                    }
                 }
                 else
                 {

@@ -279,10 +279,10 @@ namespace TelroVia.Source.View
 
             // 一度設定を変更してから、変更前の表示色区分を改めて設定する
             ModuleColor = E_MODULE_COLOR.E_BLACK;
-            // A blue module sees a real change on the second write, which recolours the newly
-            // added devices. A black module sees no change, so the source devices keep their
-            // current shapes.
+            // The newly added devices are then recoloured to the saved colour, whether it is
+            // black or blue.
             ModuleColor = tmpModuleColor;
+            ChangeShapeColor(tmpModuleColor);
         }
 
         // <summary>

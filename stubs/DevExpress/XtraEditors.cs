@@ -6,7 +6,6 @@
 // (EditValue, Text, ItemIndex, SelectedIndex/SelectedValue) and the events it handles behave for real;
 // appearance and skin members are stored and otherwise ignored.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -56,30 +55,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>スキン設定(表示のみ)。</summary>
         public UserLookAndFeel LookAndFeel { get { return mLookAndFeel; } }
-
-        /// <summary>
-        /// 派生フォーム内で単純名 ControlCollection が Form.ControlCollection に束縛されるのを避けるための型。
-        /// 任意の Control.ControlCollection から暗黙変換でき、その子コントロールを列挙する。
-        /// </summary>
-        public new class ControlCollection : IEnumerable
-        {
-            private readonly Control.ControlCollection mInner;
-
-            private ControlCollection(Control.ControlCollection inner)
-            {
-                mInner = inner;
-            }
-
-            public static implicit operator ControlCollection(Control.ControlCollection controls)
-            {
-                return controls == null ? null : new ControlCollection(controls);
-            }
-
-            public IEnumerator GetEnumerator()
-            {
-                return mInner == null ? new Control[0].GetEnumerator() : mInner.GetEnumerator();
-            }
-        }
     }
 
     /// <summary>メッセージボックス。System.Windows.Forms.MessageBox に委ね、ユーザーの回答を返す。</summary>

@@ -63,7 +63,7 @@ namespace TelroVia.Source.View
         /// <summary>
         /// 文言反映
         /// </summary>
-        private void SetTranslationControl(ControlCollection controls)
+        private void SetTranslationControl(Control.ControlCollection controls)
         {
             try
             {

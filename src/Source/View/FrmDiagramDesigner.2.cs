@@ -424,7 +424,10 @@ namespace TelroVia.Source.View
                 Size newSize = new Size(700, 700);
                 this.chtCharacteristicCurve.Size = newSize;
                 this.chtCharacteristicCurve.ExportToImage(stream, ImageFormat.Png);
-                bmp = Image.FromStream(stream);
+                using (Image tmp = Image.FromStream(stream))
+                {
+                    bmp = new Bitmap(tmp);
+                }
                 // The on-screen size is restored right after export, so the resize is not visible
                 // as a lasting change.
                 this.chtCharacteristicCurve.Size = size;
@@ -461,8 +464,10 @@ namespace TelroVia.Source.View
             }
             catch (Exception ex)
             {
-                // Errors are only logged; no message is shown to the user.
+                // Errors are logged, the progress dialog is closed and the error is shown to the user.
                 ClsLogger.Error(ex);
+                ClsViewCommon.CloseProgressDialog();
+                ClsMessageBox.ShowCritical(ex.Message, mController.GetStrings("ID0000001"));
             }
             finally
             {

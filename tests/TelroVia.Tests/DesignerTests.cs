@@ -122,7 +122,9 @@ namespace TelroVia.Tests
                 Assert.InRange(counter.Settings.PaperSize.Height, 1966, 1970);  // 500 mm
                 Assert.True(counter.Margins.Width > counter.Margins.Height);
 
-                // Unchanged: closing asks nothing and ends with OK
+                // Unchanged: closing asks nothing and ends with OK (ShowDialog, as the project
+                // list opens the designer, starts from None)
+                form.DialogResult = DialogResult.None;
                 form.Close();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }

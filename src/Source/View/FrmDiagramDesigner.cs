@@ -489,8 +489,8 @@ namespace TelroVia.Source.View
         /// <summary>
         /// DialogResult starts as Abort (constructor) and stays Abort on load failure, so only a
         /// successfully loaded form asks to save. If the user cancels the save dialog, closing is
-        /// cancelled. Otherwise the result becomes OK, even when the close was not started by the
-        /// close button.
+        /// cancelled. Otherwise, unless the result is Abort, it becomes OK, even when the close was
+        /// not started by the close button.
         /// </summary>
         private void FrmDiagramDesigner_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -500,7 +500,10 @@ namespace TelroVia.Source.View
                 return;
             }
 
-            this.DialogResult = DialogResult.OK;
+            if (this.DialogResult != DialogResult.Abort)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
         }
 
         private void dockManager_PopupMenuShowing(object sender, DevExpress.XtraBars.Docking.PopupMenuShowingEventArgs e)

@@ -462,9 +462,9 @@ namespace TelroVia.Source.View
                 }
                 catch (Exception ex)
                 {
-                    // An exception from the dialog or the save is only logged, and the user sees
-                    // no message.
+                    // An exception from the dialog or the save is logged and shown to the user.
                     ClsLogger.Error(ex);
+                    ClsMessageBox.ShowCritical(ex.Message, this.mController.GetStrings("ID0000001"));
                 }
             }
 

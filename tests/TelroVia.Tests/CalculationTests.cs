@@ -7,7 +7,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 6: model selection and short-circuit calculation (Icu / Ics), the display switch and the alerts.
+    /// Model selection and short-circuit calculation (Icu / Ics), the display switch and the alerts.
     /// </summary>
     public class CalculationTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 7: protection coordination, selective breaking and cascade breaking set and cleared
+    /// Protection coordination, selective breaking and cascade breaking set and cleared
     /// through ClsDiagramController as the designer's ribbon buttons call it (FrmDiagramDesigner.7.cs),
     /// on the sample diagram after the Icu model selection (main TB630/WM 400 A, 50 kA; general load
     /// and feeder TB250 125 A, 36 kA; motor TB63 25 A, 15 kA; 400 V).

@@ -13,7 +13,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 8: the time-current curves (chart of the selected protective devices, picking a curve,
+    /// The time-current curves (chart of the selected protective devices, picking a curve,
     /// changing its settings, reference voltage), and the curve generators' rules on the shipped data.
     /// </summary>
     public class CurveTests

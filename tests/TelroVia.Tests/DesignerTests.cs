@@ -12,7 +12,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 4 (designer: open, page settings, navigation, save and close) and issue 10 (diagram print).
+    /// The designer (open, page settings, navigation, save and close) and the diagram print.
     /// </summary>
     public class DesignerTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 5: drawing the diagram (modules from the toolbox, connecting, removing) and the
+    /// Drawing the diagram (modules from the toolbox, connecting, removing) and the
     /// property grid (parameter changes with their conditions, locks, the cable installation dialog).
     /// </summary>
     public class DrawingTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 3: the project list commands (new, edit, copy, delete, export, import, version, limit)
+    /// The project list commands (new, edit, copy, delete, export, import, version, limit)
     /// through ClsProjectController and ClsDataController, as FrmProjects and FrmProjectEdit call them.
     /// </summary>
     public class ProjectTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 9: the Word reports (full report, short-circuit report, characteristic-curve report) as
+    /// The Word reports (full report, short-circuit report, characteristic-curve report) as
     /// the designer's report commands create them (ClsDiagramController → ClsDataController →
     /// ClsReportModel → ClsWordObject → the Word stand-in named in App.config), read back from the
     /// written .docx; then the rules they rest on.

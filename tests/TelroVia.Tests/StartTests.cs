@@ -10,7 +10,7 @@ using Xunit;
 namespace TelroVia.Tests
 {
     /// <summary>
-    /// Issue 2: the program's start (language, start-up loads, single instance) and the project list.
+    /// The program's start (language, start-up loads, single instance) and the project list.
     /// </summary>
     public class StartTests
     {

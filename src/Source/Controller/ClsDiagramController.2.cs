@@ -64,7 +64,7 @@ namespace TelroVia.Source.Controller
 
         /// <summary>
         /// 一括計算でDiagramからアラート情報を更新する
-        /// VR2580 一括計算での異常が消えない修正
+        /// 一括計算での異常が消えない修正
         /// </summary>
         private void UpdatePropertyAlertViewData()
         {
@@ -626,7 +626,7 @@ namespace TelroVia.Source.Controller
                     continue;
                 }
             }
-            // VR2590 一括計算で遮断器値が計算前と異常の場合、
+            // 一括計算で遮断器値が計算前と異常の場合、
             // パラメータの状態を更新する。
             UpdatePropertyAlertViewData();
 
@@ -746,7 +746,7 @@ namespace TelroVia.Source.Controller
                 status = false;
             }
 
-            // M2540 配線用遮断器（ｆ）、低圧変圧器（ｔ）の結線先、接続元に他の高圧変圧器（ｔ）、又は配線用遮断器（ｆ）が存在しないか
+            // 配線用遮断器（ｆ）、低圧変圧器（ｔ）の結線先、接続元に他の高圧変圧器（ｔ）、又は配線用遮断器（ｆ）が存在しないか
             foreach (var feeder in mModelMapEx.GetModules(E_MODULE_TYPES.E_FEEDER))
             {
                 var destModule = feeder.GetDestModules().FirstOrDefault();
@@ -852,7 +852,7 @@ namespace TelroVia.Source.Controller
                 }
             }
 
-            // VR2440 一括計算の際にエラー表示（8817）を出す
+            // 一括計算の際にエラー表示（8817）を出す
             if (status)
             {
                 // RecursiveのDiagram図チェック

@@ -7,7 +7,7 @@ namespace TelroVia.Tests
 {
     /// <summary>
     /// Protection coordination, selective breaking and cascade breaking set and cleared
-    /// through ClsDiagramController as the designer's ribbon buttons call it (FrmDiagramDesigner.7.cs),
+    /// through ClsDiagramController as the designer's ribbon buttons call it (FrmDiagramDesigner.coordination.cs),
     /// on the sample diagram after the Icu model selection (main TB630/WM 400 A, 50 kA; general load
     /// and feeder TB250 125 A, 36 kA; motor TB63 25 A, 15 kA; 400 V).
     /// </summary>

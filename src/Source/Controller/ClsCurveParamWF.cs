@@ -435,10 +435,9 @@ namespace TelroVia.Source.Controller
 
             // Decimal equality compares by value, so a setting parsed as "0.060" still matches
             // 0.06.
-            decimal temptemp = base.GetTsd(false);
             // A 0.06 setting uses fixed band edges of 0.04 and 0.08 instead of the ×0.8 / ×1.2
             // factors. With the factors it would give 0.048 and 0.072.
-            if (temptemp == C_TSD_LOW_VALUE)
+            if (base.GetTsd(false) == C_TSD_LOW_VALUE)
             {
                 switch (type)
                 {

@@ -843,7 +843,7 @@ namespace TelroVia
                 if (module.Type == type)
                 {
                     moduleList.Add(module);
-                    ClsLogger.WriteConsole("GetSrcModules(Typpe:{0}) [{1}] -> [{2}]", ((Object)type).GetType().ToString(), targetModule.DispName, module.DispName);
+                    ClsLogger.WriteConsole("GetSrcModules(Typpe:{0}) [{1}] -> [{2}]", type.GetType().ToString(), targetModule.DispName, module.DispName);
                 }
                 else
                 {
@@ -971,7 +971,7 @@ namespace TelroVia
                 if (module.Type == type)
                 {
                     moduleList.Add(module);
-                    ClsLogger.WriteConsole( "GetDestModules(Typpe:{0}) [{1}] -> [{2}]", ((Object)type).GetType().ToString(), targetModule.DispName, module.DispName );
+                    ClsLogger.WriteConsole( "GetDestModules(Typpe:{0}) [{1}] -> [{2}]", type.GetType().ToString(), targetModule.DispName, module.DispName );
                 }
                 else
                 {

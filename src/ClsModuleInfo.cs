@@ -1003,13 +1003,10 @@ namespace TelroVia
                     deviceList.Add(device);
                     continue;
                 }
-                if (callerModule.ModuleKey != module.ModuleKey)
+                List<ClsDeviceInfo> deviceInfoList = GetSrcDevices(targetModule, module, type);
+                if (deviceInfoList != null)
                 {
-                    List<ClsDeviceInfo> deviceInfoList = GetSrcDevices(targetModule, module, type);
-                    if (deviceInfoList != null)
-                    {
-                        deviceList.AddRange(deviceInfoList);
-                    }
+                    deviceList.AddRange(deviceInfoList);
                 }
             }
             return deviceList;

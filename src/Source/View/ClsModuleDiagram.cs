@@ -277,11 +277,8 @@ namespace TelroVia.Source.View
             // 接続端子リストを複製する
             ConnectionTerminals = new List<ClsConnectionTerminal>(sourceModule.ConnectionTerminals);
 
-            // 一度設定を変更してから、変更前の表示色区分を改めて設定する
-            ModuleColor = E_MODULE_COLOR.E_BLACK;
-            // The newly added devices are then recoloured to the saved colour, whether it is
-            // black or blue.
-            ModuleColor = tmpModuleColor;
+            // The newly added devices are recoloured to the saved colour, whether it is black or
+            // blue.
             ChangeShapeColor(tmpModuleColor);
         }
 

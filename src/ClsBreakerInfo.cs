@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 
 
 namespace TelroVia
@@ -1065,6 +1066,19 @@ namespace TelroVia
         private void CallBackEventProgressForRelayInfo()
         {
             RefreshRelayInfo();
+        }
+
+        /// <summary>
+        /// 読み込み後、リレー情報の進捗イベントを購読し直す（プロジェクトファイルのデリゲートは復元されない）
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserializedRelayInfo(StreamingContext context)
+        {
+            if (mRelayInfo != null)
+            {
+                mRelayInfo.RelayInfoProgressEvent += new ClsRelayInfo.RelayInfoEventHandler(
+                    CallBackEventProgressForRelayInfo);
+            }
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ namespace TelroVia
 
         public delegate void RelayInfoEventHandler();
 
+        [field: NonSerialized]
         public event RelayInfoEventHandler RelayInfoProgressEvent;
 
         // 外部にリスト取得用プロパティを作成

@@ -77,6 +77,11 @@ namespace TelroVia.Tests
             Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, sample.Save().Result);
             ClsSampleDiagram reopened = ClsSampleDiagram.Open(sample.ProjectName);
             Assert.Equal("4", ((ClsBreakerInfo)reopened.Device(sample.Supply, E_DEVICE_TYPES.E_BREAKER)).RelayInfo.GetPropertyValue(E_CHART_PARAMETER_TYPES_ID.E_ISD));
+            // in the reopened project a changed In still changes the breaker's rating
+            reopened.Controller.CreateChart(new List<string> { feeder });
+            reopened.Controller.SelectCharacteristicCurve(feeder);
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_SUCCESS, reopened.Controller.ChangeChartParameter(feeder, E_CHART_PARAMETER_TYPES_ID.E_IN, "500").Result);
+            Assert.Equal("500", ((ClsBreakerInfo)reopened.Device(sample.Supply, E_DEVICE_TYPES.E_BREAKER)).RatedCurrent);
 
             // a typed In outside the TB630 / WM range (250 .. 630 A) is refused by the grid
             ClsChartParameterPropertyInfo inRow = sample.Charts.GetSelectedDeviceInfo().ChartParameterInfo.GetProperty(E_CHART_PARAMETER_TYPES_ID.E_IN);

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using TelroVia.Source.Controller;
 using TelroVia.Source.Models.DataModel;
@@ -168,6 +170,32 @@ namespace TelroVia.Tests
             Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_INVALID_FORMAT_OF_PROJECT, controller.ImportProject("NoProjectInside", zip).Result);
             Assert.False(Directory.Exists(ProjectFolder("NotAnArchive")));
             Assert.False(Directory.Exists(ProjectFolder("NoProjectInside")));
+
+            // a project file holding an object that no project holds is refused before that object is restored
+            Assert.Equal(SUCCESS, controller.ExportProject(name, file).Result);
+            using (ZipArchive archive = ZipFile.Open(file, ZipArchiveMode.Update))
+            {
+                archive.GetEntry(name + ".dat").Delete();
+                using (Stream stream = archive.CreateEntry(name + ".dat").Open())
+                {
+                    new BinaryFormatter().Serialize(stream, new ForeignObject());
+                }
+            }
+            Assert.Equal(ClsResult.E_RESULT_CODE.E_RESULT_INVALID_FORMAT_OF_PROJECT, controller.ImportProject("Foreign" + name, file).Result);
+            Assert.False(ForeignObject.Restored);
+        }
+
+        /// <summary>An object of a type that no project holds; it notes when it is restored.</summary>
+        [Serializable]
+        private class ForeignObject
+        {
+            public static bool Restored;
+
+            [OnDeserialized]
+            private void OnDeserialized(StreamingContext context)
+            {
+                Restored = true;
+            }
         }
 
         [Fact]

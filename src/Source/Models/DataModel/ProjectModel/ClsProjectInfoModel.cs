@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Resources;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using TelroVia.Source.Common;
@@ -66,6 +67,8 @@ namespace TelroVia.Source.Models.DataModel.ProjectModel
                      * https://www.atmarkit.co.jp/ait/articles/0109/30/news002.html
                      */
                     BinaryFormatter serializer = new BinaryFormatter();
+                    //プロジェクトの型以外は復元しない
+                    serializer.Binder = new ClsProjectTypeBinder();
 
                     //fsの位置指定「0」
                     fs.Position = 0;
@@ -230,6 +233,45 @@ namespace TelroVia.Source.Models.DataModel.ProjectModel
             
             //文化圏の情報を更新する
             mProjectInfo.Culture = ClsCommonUtils.GetCurrentCulture();
+        }
+
+        /// <summary>
+        /// プロジェクトファイルの型を制限するバインダ：
+        /// このアプリの型と、その型または文字列の List だけを復元する。
+        /// 古いファイルに保存されたデリゲート（リレー情報の進捗イベント）は復元せずに捨てる（遮断器が読み込み後に購読し直す）。
+        /// </summary>
+        private sealed class ClsProjectTypeBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName.StartsWith("System.DelegateSerializationHolder") || typeName == "System.Reflection.MemberInfoSerializationHolder")
+                {
+                    return typeof(ClsDroppedDelegate);
+                }
+
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                Type itemType = (type != null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) ? type.GetGenericArguments()[0] : type;
+                if (itemType == null || (itemType != typeof(String) && itemType.Assembly != typeof(ClsProject).Assembly))
+                {
+                    throw new SerializationException("Type not allowed in a project file: " + typeName);
+                }
+                return type;
+            }
+        }
+
+        /// <summary>
+        /// 古いプロジェクトファイルのデリゲートの代わりに読み捨てるオブジェクト
+        /// </summary>
+        [Serializable]
+        private sealed class ClsDroppedDelegate : ISerializable
+        {
+            private ClsDroppedDelegate(SerializationInfo info, StreamingContext context)
+            {
+            }
+
+            public void GetObjectData(SerializationInfo info, StreamingContext context)
+            {
+            }
         }
     }
 }
